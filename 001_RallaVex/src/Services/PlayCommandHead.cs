@@ -1,0 +1,178 @@
+using System;
+using System.Collections.Generic;
+using Android.App;
+using Android.Util;
+using Android.Graphics;
+using Android.Content;
+using Android.Content.PM;
+using Android.OS;
+using Android.Runtime;
+using Android.Views;
+using Android.Widget;
+
+namespace RallaVex.Services
+{
+    /// <summary>
+    /// Floating play/pause button added straight to the window manager over other apps. It must be
+    /// disposed to remove the window.
+    /// </summary>
+    internal class PlayCommandHead:IDisposable
+    {
+        /// <summary>
+        /// These are fixed raw resource ids. They only match the drawables if the generated
+        /// Resource ids keep these values.
+        /// </summary>
+        const int ICON_DISABLED = 2130837534;
+        const int ICON_PLAY = 2130837544;
+        const int ICON_STOP = 2130837550;
+        const int ICON_PAUSE = 2130837543;
+
+
+        Handler mLoopHandler = new Handler();
+        public IxtarexService ServiceController { get; set; }
+        IWindowManager mIWindowManager = null;
+
+        Display mDisplay = null;
+        LayoutInflater mInflayer = null;
+        Point mSize= new Point();
+
+        Random mRandom = new Random(DateTime.Now.Millisecond);
+
+        PlayCommandHead.BoobleContainer mHeadContainer = null;
+
+        string HomeAppName { get; set; }
+        private class BoobleContainer : Java.Lang.Object
+        {
+            public View BoobleView { get; set; }
+            public WindowManagerLayoutParams Parameters { get; set; }
+        }
+
+        
+        public PlayCommandHead(IxtarexService service)
+        {
+            ServiceController = service;
+            mIWindowManager = service.GetSystemService(Context.WindowService).JavaCast<IWindowManager>();
+            mDisplay = mIWindowManager.DefaultDisplay;
+            mSize = new Point();
+            mDisplay.GetSize(mSize);
+            mInflayer = LayoutInflater.From(service);
+            GetHOMEprocessName();
+        }
+
+        public void Show()
+        {
+            // Show is idempotent, so the button is only added once until Dispose clears it.
+            if (mHeadContainer == null)
+            {
+                GenerateButton();
+            }
+        }
+        private void GenerateButton()
+        {
+            View booblehead = mInflayer.Inflate(Resource.Layout.view_playstop_head, null);
+            ImageButton btnplaypause=booblehead.FindViewById<ImageButton>(Resource.Id.HeadBtnPlayStop);
+            WindowManagerLayoutParams paramas = new WindowManagerLayoutParams(
+    -2, -2, Android.Views.WindowManagerTypes.Phone, Android.Views.WindowManagerFlags.NotFocusable, Android.Graphics.Format.Transparent);
+            paramas.X = 0; paramas.Y = 0;
+            // Left|Top gravity makes X and Y absolute screen offsets, which the drag math depends
+            // on.
+            paramas.Gravity = Android.Views.GravityFlags.Left | Android.Views.GravityFlags.Top;
+            mIWindowManager.AddView(booblehead, paramas);
+
+            float initialX = 0, initialY = 0, initialTouchX = 0, initialTouchY = 0;
+            bool isdown = false, ismove = false;
+            // The drag handling reads paramas and the captured locals. Those locals are shared
+            // between events of the same gesture.
+            btnplaypause.Touch += delegate (object s1, View.TouchEventArgs e1) {
+                switch (e1.Event.Action)
+                {
+                    case MotionEventActions.Down:
+                        {
+                            // remember the initial position.
+                            initialX = paramas.X;
+                            initialY = paramas.Y;
+
+                            // get the touch location
+                            initialTouchX = e1.Event.RawX;
+                            initialTouchY = e1.Event.RawY;
+                            isdown = true;
+                            break;
+                        }
+                    case MotionEventActions.Up:
+                        {
+                            // A tap toggles playback only if no Move arrived between Down and Up.
+                            // Any Move, even a tiny one, counts as a drag.
+                            if (isdown && !ismove)
+                            { ServiceController.PlayerControl.PlayPause(); }
+                            initialX = 0; initialY = 0;
+                            initialTouchX = 0; initialTouchY = 0;
+                            isdown = false; ismove = false;
+                            break;
+                        }
+                    case MotionEventActions.Move:
+                        {
+                            ismove = true;
+                            if (isdown)
+                            {
+                                // The new position is the start position plus the raw finger
+                                // delta. Using raw screen coordinates keeps this stable while the
+                                // window itself moves.
+                                paramas.X = (int)initialX + (int)(e1.Event.RawX - initialTouchX);
+                                paramas.Y = (int)initialY + (int)(e1.Event.RawY - initialTouchY);
+                                mIWindowManager.UpdateViewLayout(booblehead, paramas);
+                            }
+                            break;
+                        }
+                }
+            };
+            mHeadContainer = new BoobleContainer();
+            mHeadContainer.BoobleView = booblehead;
+            mHeadContainer.Parameters = paramas;
+            // The tag keeps the container reachable from the view.
+            mHeadContainer.BoobleView.Tag = mHeadContainer;
+        }
+        private void GetHOMEprocessName()
+        {
+            IList<ResolveInfo> appList_local = null;
+            IList<ActivityManager.RunningAppProcessInfo> runningAppProcesses_local = null;
+            ResolveInfo HomeResolve = null;
+            ActivityManager.RunningAppProcessInfo HomeApps = null;
+            Intent homeIntent = new Intent(Intent.ActionMain, null);
+            homeIntent.AddCategory(Intent.CategoryHome);
+            appList_local = ServiceController.PackageManager.QueryIntentActivities(homeIntent, 0);
+            runningAppProcesses_local = ServiceController.GetSystemService(Context.ActivityService).JavaCast<ActivityManager>().RunningAppProcesses;
+            if (appList_local != null && runningAppProcesses_local != null)
+            {
+                foreach (ResolveInfo info in appList_local)
+                {
+                    foreach (ActivityManager.RunningAppProcessInfo appprocess in runningAppProcesses_local)
+                    {
+                        // The home app is the launcher whose task affinity matches a running
+                        // process name. The first match wins.
+                        if (appprocess.ProcessName.Equals(info.ActivityInfo.TaskAffinity))
+                        {
+                            HomeResolve = info; HomeApps = appprocess;
+                            break;
+                        }
+                    }
+                    if (HomeResolve != null && HomeApps != null)
+                    { break; }
+                }
+            }
+            // This is null when no running launcher process matched.
+            this.HomeAppName = HomeResolve?.ActivityInfo.TaskAffinity;
+        }
+
+        public void Dispose()
+        {
+            if (mHeadContainer != null && mHeadContainer.BoobleView != null)
+            {
+                // The view is removed from the window manager before being disposed, and the field
+                // is cleared so Show can add a new button.
+                mIWindowManager.RemoveView(mHeadContainer.BoobleView);
+                mHeadContainer.BoobleView.Dispose();
+                mHeadContainer = null;
+            }
+        }
+    }
+}
