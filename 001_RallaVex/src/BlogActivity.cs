@@ -8,10 +8,7 @@ using Android.Widget;
 using Android.Content;
 using FabricSdk.Bindings;
 using Android.Media;
-using Android.Text;
-using Android.Webkit;
 using Android.Graphics;
-using Android.Media.Session;
 using Android.Content.Res;
 using Android.Views.Animations;
 using CrashlyticsSdk.Bindings;
@@ -61,7 +58,7 @@ namespace RallaVex
                 mClockView.SetBackgroundResource(Resource.Drawable.clock);
                 // The query is lazy: every Count and ElementAt call in the adapter runs a fresh
                 // database query.
-                TableQuery<RallaVexDataBase.BlogTable> query = db.Table<RallaVexDataBase.BlogTable> ().Select (b => b);
+                TableQuery<RallaVexDataBase.BlogTable> query = db.Table<RallaVexDataBase.BlogTable> ();
                 PodcastRSSAdapter adapter =new PodcastRSSAdapter(){
                     PodcastList = query,
                     Context = this

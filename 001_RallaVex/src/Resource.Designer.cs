@@ -13,7 +13,6 @@ namespace RallaVex
 		}
 		public static void UpdateIdValues()
 		{
-			global::ModernHttpClient.Resource.String.library_name = global::RallaVex.Resource.String.library_name;
 		}
 		
 		public partial class Array
@@ -29,6 +28,9 @@ namespace RallaVex
 			
 			// aapt resource value: 0x7f060000
 			public const int Las_Sagas = 2131165184;
+			
+			// aapt resource value: 0x7f060001
+			public const int sagaNombre = 2131165185;
 		}
 		
 		public partial class Attribute
@@ -67,6 +69,24 @@ namespace RallaVex
 			
 			// aapt resource value: 0x7f04000d
 			public const int button_pressed_glow = 2131099661;
+			
+			// aapt resource value: 0x7f04001d
+			public const int colorAccent = 2131099677;
+			
+			// aapt resource value: 0x7f04001e
+			public const int colorPrimary = 2131099678;
+			
+			// aapt resource value: 0x7f04001f
+			public const int colorUnialPrimary_A50 = 2131099679;
+			
+			// aapt resource value: 0x7f040020
+			public const int customOrange1 = 2131099680;
+			
+			// aapt resource value: 0x7f040021
+			public const int customOrangeDark = 2131099681;
+			
+			// aapt resource value: 0x7f040022
+			public const int customOrangeLightTransparent = 2131099682;
 			
 			// aapt resource value: 0x7f040000
 			public const int dark_blue_dialog = 2131099648;
@@ -121,6 +141,15 @@ namespace RallaVex
 			
 			// aapt resource value: 0x7f04001b
 			public const int trasnblack = 2131099675;
+			
+			// aapt resource value: 0x7f040023
+			public const int ultra_light_gray = 2131099683;
+			
+			// aapt resource value: 0x7f040024
+			public const int very_light_gray = 2131099684;
+			
+			// aapt resource value: 0x7f040025
+			public const int very_light_white = 2131099685;
 			
 			// aapt resource value: 0x7f040004
 			public const int volume = 2131099652;
@@ -213,14 +242,29 @@ namespace RallaVex
 			// aapt resource value: 0x7f020015
 			public const int button_twitter = 2130837525;
 			
+			// aapt resource value: 0x7f020036
+			public const int clock = 2130837558;
+			
+			// aapt resource value: 0x7f020037
+			public const int close = 2130837559;
+			
 			// aapt resource value: 0x7f020016
 			public const int color_wheel = 2130837526;
 			
 			// aapt resource value: 0x7f020017
 			public const int g_ico = 2130837527;
 			
+			// aapt resource value: 0x7f020038
+			public const int geek_loading = 2130837560;
+			
+			// aapt resource value: 0x7f020039
+			public const int hide = 2130837561;
+			
 			// aapt resource value: 0x7f020018
 			public const int ialert = 2130837528;
+			
+			// aapt resource value: 0x7f02003a
+			public const int ic_action_headphones = 2130837562;
 			
 			// aapt resource value: 0x7f020019
 			public const int ic_backward = 2130837529;
@@ -249,6 +293,9 @@ namespace RallaVex
 			// aapt resource value: 0x7f020021
 			public const int ic_empty = 2130837537;
 			
+			// aapt resource value: 0x7f02003b
+			public const int ic_error_black_24dp = 2130837563;
+			
 			// aapt resource value: 0x7f020022
 			public const int ic_favorite = 2130837538;
 			
@@ -263,6 +310,9 @@ namespace RallaVex
 			
 			// aapt resource value: 0x7f020026
 			public const int ic_mainmenu = 2130837542;
+			
+			// aapt resource value: 0x7f02003c
+			public const int ic_notify = 2130837564;
 			
 			// aapt resource value: 0x7f020027
 			public const int ic_pause = 2130837543;
@@ -297,14 +347,41 @@ namespace RallaVex
 			// aapt resource value: 0x7f020031
 			public const int Icon = 2130837553;
 			
+			// aapt resource value: 0x7f02003d
+			public const int ixtarex_logo32 = 2130837565;
+			
+			// aapt resource value: 0x7f02003e
+			public const int lock_drawable = 2130837566;
+			
+			// aapt resource value: 0x7f02003f
+			public const int lockopen_drawable = 2130837567;
+			
+			// aapt resource value: 0x7f020040
+			public const int pause_drawable = 2130837568;
+			
+			// aapt resource value: 0x7f020041
+			public const int play_drawable = 2130837569;
+			
+			// aapt resource value: 0x7f020042
+			public const int player = 2130837570;
+			
 			// aapt resource value: 0x7f020032
 			public const int reticule = 2130837554;
+			
+			// aapt resource value: 0x7f020043
+			public const int show = 2130837571;
 			
 			// aapt resource value: 0x7f020033
 			public const int sound = 2130837555;
 			
 			// aapt resource value: 0x7f020034
 			public const int star = 2130837556;
+			
+			// aapt resource value: 0x7f020044
+			public const int star_cancel = 2130837572;
+			
+			// aapt resource value: 0x7f020045
+			public const int star_ok = 2130837573;
 			
 			// aapt resource value: 0x7f020035
 			public const int toast_background_black = 2130837557;
@@ -397,6 +474,42 @@ namespace RallaVex
 			// aapt resource value: 0x7f080015
 			public const int ATwitter_TextView = 2131296277;
 			
+			// aapt resource value: 0x7f080051
+			public const int blogBtn = 2131296337;
+			
+			// aapt resource value: 0x7f080052
+			public const int buttonDownload = 2131296338;
+			
+			// aapt resource value: 0x7f080053
+			public const int buttonPlay = 2131296339;
+			
+			// aapt resource value: 0x7f080054
+			public const int buttonSave = 2131296340;
+			
+			// aapt resource value: 0x7f080055
+			public const int buttonShare = 2131296341;
+			
+			// aapt resource value: 0x7f080056
+			public const int clockbutton = 2131296342;
+			
+			// aapt resource value: 0x7f080057
+			public const int Colors = 2131296343;
+			
+			// aapt resource value: 0x7f080058
+			public const int configBtn = 2131296344;
+			
+			// aapt resource value: 0x7f080059
+			public const int date = 2131296345;
+			
+			// aapt resource value: 0x7f08005a
+			public const int defaultbutton = 2131296346;
+			
+			// aapt resource value: 0x7f08005b
+			public const int description = 2131296347;
+			
+			// aapt resource value: 0x7f08005c
+			public const int descriptionPodcastList = 2131296348;
+			
 			// aapt resource value: 0x7f08001d
 			public const int DFColorPicker_AcceptButton = 2131296285;
 			
@@ -411,6 +524,9 @@ namespace RallaVex
 			
 			// aapt resource value: 0x7f08001b
 			public const int DFColorPicker_Reticule = 2131296283;
+			
+			// aapt resource value: 0x7f08005d
+			public const int downloadBtn = 2131296349;
 			
 			// aapt resource value: 0x7f08001e
 			public const int DPodcastList_Content = 2131296286;
@@ -429,6 +545,9 @@ namespace RallaVex
 			
 			// aapt resource value: 0x7f080022
 			public const int DPodcastList_ShareButton = 2131296290;
+			
+			// aapt resource value: 0x7f08005e
+			public const int favoritesButton = 2131296350;
 			
 			// aapt resource value: 0x7f080025
 			public const int FFind_AceptarButton = 2131296293;
@@ -553,17 +672,152 @@ namespace RallaVex
 			// aapt resource value: 0x7f080045
 			public const int FPodcastList_PodcastList_Title = 2131296325;
 			
+			// aapt resource value: 0x7f08005f
+			public const int fragmentBlockLayout = 2131296351;
+			
+			// aapt resource value: 0x7f080060
+			public const int FragmentContainer = 2131296352;
+			
+			// aapt resource value: 0x7f080061
+			public const int HeadBtnPlayStop = 2131296353;
+			
+			// aapt resource value: 0x7f080062
+			public const int iconPodcastList = 2131296354;
+			
+			// aapt resource value: 0x7f080063
+			public const int imvToastIcon = 2131296355;
+			
+			// aapt resource value: 0x7f080064
+			public const int list = 2131296356;
+			
+			// aapt resource value: 0x7f080065
+			public const int listview = 2131296357;
+			
+			// aapt resource value: 0x7f080066
+			public const int mainMenuBtn = 2131296358;
+			
+			// aapt resource value: 0x7f080067
+			public const int name = 2131296359;
+			
+			// aapt resource value: 0x7f080068
+			public const int pickerAceptarButton = 2131296360;
+			
+			// aapt resource value: 0x7f080069
+			public const int pickerCancelarButton = 2131296361;
+			
+			// aapt resource value: 0x7f08006a
+			public const int playerBackwardButton = 2131296362;
+			
+			// aapt resource value: 0x7f08006b
+			public const int playerFowardButton = 2131296363;
+			
+			// aapt resource value: 0x7f08006c
+			public const int playerLayout = 2131296364;
+			
+			// aapt resource value: 0x7f08006d
+			public const int playerLockButton = 2131296365;
+			
+			// aapt resource value: 0x7f08006e
+			public const int playerMenuButton = 2131296366;
+			
+			// aapt resource value: 0x7f08006f
+			public const int playerPlayButton = 2131296367;
+			
+			// aapt resource value: 0x7f080070
+			public const int playerSeekBar = 2131296368;
+			
+			// aapt resource value: 0x7f080071
+			public const int playerStopButton = 2131296369;
+			
+			// aapt resource value: 0x7f080072
+			public const int positionbackgroundbutton = 2131296370;
+			
+			// aapt resource value: 0x7f080073
+			public const int positionbutton = 2131296371;
+			
+			// aapt resource value: 0x7f080074
+			public const int positionglowbutton = 2131296372;
+			
+			// aapt resource value: 0x7f080075
+			public const int relativeBlock = 2131296373;
+			
+			// aapt resource value: 0x7f080076
+			public const int removebutton = 2131296374;
+			
+			// aapt resource value: 0x7f080077
+			public const int Reticula = 2131296375;
+			
+			// aapt resource value: 0x7f080078
+			public const int sagasSpinner = 2131296376;
+			
+			// aapt resource value: 0x7f080079
+			public const int sagaTextView = 2131296377;
+			
+			// aapt resource value: 0x7f08007a
+			public const int searchBtn = 2131296378;
+			
+			// aapt resource value: 0x7f08007b
+			public const int searchButton = 2131296379;
+			
+			// aapt resource value: 0x7f08007c
+			public const int shareBtn = 2131296380;
+			
+			// aapt resource value: 0x7f08007d
+			public const int tagView = 2131296381;
+			
 			// aapt resource value: 0x7f08004e
 			public const int TAlertMessage_Image = 2131296334;
 			
 			// aapt resource value: 0x7f08004f
 			public const int TAlertMessage_Text = 2131296335;
 			
+			// aapt resource value: 0x7f08007e
+			public const int text = 2131296382;
+			
+			// aapt resource value: 0x7f08007f
+			public const int title = 2131296383;
+			
+			// aapt resource value: 0x7f080080
+			public const int titlePodcastList = 2131296384;
+			
+			// aapt resource value: 0x7f080081
+			public const int tituloText = 2131296385;
+			
 			// aapt resource value: 0x7f08004d
 			public const int toast_layout_root = 2131296333;
 			
+			// aapt resource value: 0x7f080082
+			public const int tweet_list = 2131296386;
+			
+			// aapt resource value: 0x7f080083
+			public const int twitter_button = 2131296387;
+			
+			// aapt resource value: 0x7f080084
+			public const int twitterBtn = 2131296388;
+			
+			// aapt resource value: 0x7f080085
+			public const int txvToastMessage = 2131296389;
+			
+			// aapt resource value: 0x7f080086
+			public const int viewDescription = 2131296390;
+			
+			// aapt resource value: 0x7f080087
+			public const int viewPodcastList = 2131296391;
+			
+			// aapt resource value: 0x7f080088
+			public const int volbackgroundbutton = 2131296392;
+			
+			// aapt resource value: 0x7f080089
+			public const int volbutton = 2131296393;
+			
+			// aapt resource value: 0x7f08008a
+			public const int volglowbutton = 2131296394;
+			
 			// aapt resource value: 0x7f080050
 			public const int VPlayCommandHead_PlayPause = 2131296336;
+			
+			// aapt resource value: 0x7f08008b
+			public const int yearSpinner = 2131296395;
 			
 			static Id()
 			{
@@ -602,8 +856,26 @@ namespace RallaVex
 			// aapt resource value: 0x7f030007
 			public const int ATwitter_ItemList = 2130968583;
 			
+			// aapt resource value: 0x7f030012
+			public const int blog_view = 2130968594;
+			
+			// aapt resource value: 0x7f030013
+			public const int ColorPicker = 2130968595;
+			
+			// aapt resource value: 0x7f030014
+			public const int config_view = 2130968596;
+			
 			// aapt resource value: 0x7f030008
 			public const int DFColorPicker = 2130968584;
+			
+			// aapt resource value: 0x7f030015
+			public const int dialog_detail_podcast = 2130968597;
+			
+			// aapt resource value: 0x7f030016
+			public const int download_list_item_view = 2130968598;
+			
+			// aapt resource value: 0x7f030017
+			public const int download_view = 2130968599;
 			
 			// aapt resource value: 0x7f030009
 			public const int DPodcastList = 2130968585;
@@ -613,6 +885,9 @@ namespace RallaVex
 			
 			// aapt resource value: 0x7f03000b
 			public const int FFind_Spinner_SagasItem = 2130968587;
+			
+			// aapt resource value: 0x7f030018
+			public const int FindLayout = 2130968600;
 			
 			// aapt resource value: 0x7f03000c
 			public const int FMainMenu = 2130968588;
@@ -626,8 +901,38 @@ namespace RallaVex
 			// aapt resource value: 0x7f03000f
 			public const int FPodcastList_ItemList = 2130968591;
 			
+			// aapt resource value: 0x7f030019
+			public const int list_item = 2130968601;
+			
+			// aapt resource value: 0x7f03001a
+			public const int m4a_podcast_item = 2130968602;
+			
+			// aapt resource value: 0x7f03001b
+			public const int MainMenu = 2130968603;
+			
+			// aapt resource value: 0x7f03001c
+			public const int PlayerFragment = 2130968604;
+			
+			// aapt resource value: 0x7f03001d
+			public const int podcast_list_fragment = 2130968605;
+			
+			// aapt resource value: 0x7f03001e
+			public const int podcast_list_item = 2130968606;
+			
+			// aapt resource value: 0x7f03001f
+			public const int SagaListItemLayout = 2130968607;
+			
 			// aapt resource value: 0x7f030010
 			public const int TAlertMessage = 2130968592;
+			
+			// aapt resource value: 0x7f030020
+			public const int tw_layout = 2130968608;
+			
+			// aapt resource value: 0x7f030021
+			public const int view_playstop_head = 2130968609;
+			
+			// aapt resource value: 0x7f030022
+			public const int view_toast = 2130968610;
 			
 			// aapt resource value: 0x7f030011
 			public const int VPlayCommandHead = 2130968593;
@@ -733,11 +1038,26 @@ namespace RallaVex
 			// aapt resource value: 0x7f050010
 			public const int Filtro = 2131034128;
 			
+			// aapt resource value: 0x7f05001d
+			public const int FirstPodcast = 2131034141;
+			
 			// aapt resource value: 0x7f05000e
 			public const int Hello = 2131034126;
 			
+			// aapt resource value: 0x7f05001e
+			public const int LastPodcast = 2131034142;
+			
+			// aapt resource value: 0x7f05001f
+			public const int MENSAJE_ESCUCHANDO_PODCAST = 2131034143;
+			
+			// aapt resource value: 0x7f050020
+			public const int MENSAJE_PODCAST_ACTUALIZADO = 2131034144;
+			
 			// aapt resource value: 0x7f050012
 			public const int MenuNoPodcast = 2131034130;
+			
+			// aapt resource value: 0x7f050021
+			public const int PlayerLocked = 2131034145;
 			
 			// aapt resource value: 0x7f050011
 			public const int PodcastBack = 2131034129;
@@ -745,8 +1065,17 @@ namespace RallaVex
 			// aapt resource value: 0x7f050018
 			public const int ShareGenericText = 2131034136;
 			
+			// aapt resource value: 0x7f050022
+			public const int SubjeChangeText = 2131034146;
+			
+			// aapt resource value: 0x7f050023
+			public const int VIA_SHARE = 2131034147;
+			
 			// aapt resource value: 0x7f05000d
 			public const int com_crashlytics_android_build_id = 2131034125;
+			
+			// aapt resource value: 0x7f050024
+			public const int error_podcast_delete = 2131034148;
 			
 			// aapt resource value: 0x7f050000
 			public const int library_name = 2131034112;

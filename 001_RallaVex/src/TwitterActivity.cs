@@ -77,14 +77,14 @@ namespace RallaVex
 
         private async void GetTweets()
         {
-            // The wobble starts before the flag is set; a stale false just ends the chain after
-            // its first swing.
-            mAnimation();
+            // The flag is set before the wobble starts, since RunAnima returns at once while it is
+            // false.
             AnimateClock = true;
+            mAnimation();
             bool loadTweet = true;
             var dbPath = FileAccessHelper.GetLocalFilePath("rallavex.db");
             var db = new SQLiteConnection(dbPath, true);
-            var config = db.Table<ConfigTable>().Select(t => t);
+            var config = db.Table<ConfigTable>().Select(t => t).ToList();
             if (config.Any())
             {
                 string twitterTime;

@@ -221,7 +221,7 @@ namespace RallaVex.Fragments
 						db.DeleteAll<BlogTable> ();
 						db.InsertAll (activity.IxtarexControl.Rss.Blogposts);
 
-						activity.IxtarexControl.Rss.Podcasts.Clear ();
+						activity.IxtarexControl.Rss.Blogposts.Clear ();
 					}
 				}
 			}

@@ -166,10 +166,9 @@ namespace RallaVex.Fragments
                 // lookup. When a next episode exists they stay disabled until mLockIn's end
                 // handler re-enables them, which happens the next time the panel opens.
                 mButtonBackward.Enabled = mButtonForward.Enabled = false;
-                // Finds the next episode in the same Year with a larger Id. It relies on Id order
-                // as episode order, but Take(1) runs with no OrderBy, so the row returned follows
-                // the table's natural order.
-                var posts = sqlConnection.Table<PodcastTable>().Where(s => s.Id > podcast.Id && s.Year == podcast.Year).Take(1);
+                // Finds the next episode in the same Year: the smallest Id above the current one,
+                // taking Id order as episode order.
+                var posts = sqlConnection.Table<PodcastTable>().Where(s => s.Id > podcast.Id && s.Year == podcast.Year).OrderBy(s => s.Id).Take(1);
 
                 if (posts.Count() > 0)
                 {
@@ -195,10 +194,9 @@ namespace RallaVex.Fragments
             {
                 SQLiteConnection sqlConnection = new SQLiteConnection(FileAccessHelper.GetLocalFilePath("rallavex.db"), true);
                 mButtonBackward.Enabled = mButtonForward.Enabled = false;
-                // Finds an earlier episode in the same Year with a smaller Id, with no ordering.
-                // The first matching row is taken, and that may not be the immediately previous
-                // episode.
-                var posts = sqlConnection.Table<PodcastTable>().Where(s => s.Id < podcast.Id && s.Year == podcast.Year).Take(1);
+                // Finds the previous episode in the same Year: the largest Id below the current
+                // one.
+                var posts = sqlConnection.Table<PodcastTable>().Where(s => s.Id < podcast.Id && s.Year == podcast.Year).OrderByDescending(s => s.Id).Take(1);
 
                 if  (posts.Count() > 0)
                 {
@@ -221,7 +219,7 @@ namespace RallaVex.Fragments
             var type = what.ChangeType;
             switch (type)
             {
-                case SeekView.BarChangeType.Volume:
+                case SeekView.BarChangeType.Volumen:
                     mActivity.IxtarexControl.Player.Volume = what.Volumen;
                     break;
                 case SeekView.BarChangeType.Duration:

@@ -136,7 +136,7 @@ namespace RallaVex.Fragments
                 SelectedPodcast(table);
 
                 ToastHelper.Make(Activity, Resource.String.MENSAJE_ESCUCHANDO_PODCAST,
-                                        duracion: ToastLength.Long).Show();
+                                        Resource.Drawable.sound, ToastLength.Long).Show();
             }
 
             // Each play is also a chance to pick up episodes the feed fetched meanwhile.
@@ -186,7 +186,7 @@ namespace RallaVex.Fragments
                         myAdapter.NotifyDataSetChanged();
 
                         ToastHelper.Make(mActivity, Resource.String.MENSAJE_PODCAST_ACTUALIZADO,
-                                                duracion: ToastLength.Long).Show();
+                                                Resource.Drawable.sound, ToastLength.Long).Show();
                     }
                 }
             }

@@ -79,6 +79,7 @@ namespace RallaVex.Services
                             {
                                 PodcastTable podcast = (intent.Extras.GetParcelable(IXTAREX_ACTION_PODCAST)) as PodcastTable;
                                 PlayerControl.PlayPodcast(podcast);
+                                PlayFloatCommand.Show();
                             }
                         }
                         break;
@@ -97,6 +98,7 @@ namespace RallaVex.Services
                             if (intent.Extras != null && intent.Extras.ContainsKey(IXTAREX_ACTION_DOWNLOAD))
                             {
                                 var podcast = intent.Extras.GetParcelable(IXTAREX_ACTION_DOWNLOAD) as PodcastTable;
+                                DownloadControl.AddPodcastToQueue(podcast);
                             }
                         }
                         break;

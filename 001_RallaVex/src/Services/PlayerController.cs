@@ -168,6 +168,7 @@ namespace RallaVex.Services
             Stop();
             CurrentPodcast = podcast;
             BufferDownloadPercent = 0;
+            ((AudioManager)ServiceController.GetSystemService(Context.AudioService)).RequestAudioFocus(this, Android.Media.Stream.Music, AudioFocus.Gain);
 
             mMediaPlayer = new MediaPlayer();
             // Set the audio attributes

@@ -1,8 +1,6 @@
 using System;
 using FabricSdk.Bindings.Services.Common;
 using Java.Lang;
-using Java.Lang.Reflect;
-using Java.Util.Concurrent;
 
 namespace FabricSdk.Bindings.Services.Concurrency
 {

@@ -1,0 +1,167 @@
+using System.IO;
+using System.Linq;
+using Android.Media;
+using RallaVex.RallaVexDataBase;
+using RallaVex.Services;
+using Xunit;
+
+namespace RallaVex.Tests
+{
+    public class PlayTests : AppTest
+    {
+        [Fact]
+        public void FeedEpisodesAreMergedIntoTheList()
+        {
+            Feed(16000,
+                ("Programa 2 - Los cometas", "CG-E2-2005.mp3"),
+                ("Una noticia del blog", null),
+                ("Programa sin guion", "CG-E7-2005.mp3"),
+                ("Programa raro - sin numero", "CG-X9-2005.mp3"),
+                ("Programa 1 - La luna", "CG-E1-2005.mp3"));
+            LaunchWithEpisodes(2);
+
+            Assert.Contains(Text(Resource.String.MENSAJE_PODCAST_ACTUALIZADO), Device.Toasts);
+            Assert.Contains("La luna", Device.Screen());
+            using var db = Db();
+            Assert.Equal(new[] { "CG1", "CG2" }, db.Table<PodcastTable>().ToList().Select(p => p.Title));
+            Assert.Equal(5, Control.Rss.Blogposts.Count);
+
+            // A second start reads the same feed: nothing is inserted twice.
+            Relaunch();
+            Assert.True(Device.RunUntil(() => Device.Screen().Contains("[ CG2 - 2005 ]")));
+            using var db2 = Db();
+            Assert.Equal(2, db2.Table<PodcastTable>().Count());
+        }
+
+        [Fact]
+        public void NoNetworkNoFetch()
+        {
+            ThreeEpisodes();
+            Launch(network: false);
+            Device.Run(500);
+
+            Assert.DoesNotContain(Server.Requests, r => r.Contains("feed=rss2"));
+            Assert.DoesNotContain("[ CG1 - 2005 ]", Device.Screen());
+        }
+
+        [Fact]
+        public void FailedFetchLeavesTheListsAndAllowsTheNext()
+        {
+            Launch();
+            Assert.True(Device.RunUntil(() => Server.Requests.Any(r => r.Contains("feed=rss2")) && !Control.Rss.IsRunning));
+            Assert.Empty(Control.Rss.Podcasts);
+
+            ThreeEpisodes();
+            Device.SendIntent(IxtarexService.IXTAREX_ACTION_STOP);
+            Assert.True(Device.RunUntil(() => Control.Rss.Podcasts.Count == 4));
+        }
+
+        [Fact]
+        public void TappingAnEpisodePlaysIt()
+        {
+            ThreeEpisodes();
+            LaunchWithEpisodes(3);
+
+            Device.ClickRow("viewPodcastList", 1);
+
+            Assert.True(Device.RunUntil(() => Playing("CG2")), Device.Screen());
+            Assert.Contains(Text(Resource.String.MENSAJE_ESCUCHANDO_PODCAST), Device.Toasts);
+            Assert.Equal("CG2-2005: Los cometas", Device.NotificationText);
+            Assert.StartsWith("media: http://rallavex.example/audio/CG-E2-2005.mp3 playing", Media);
+        }
+
+        [Fact]
+        public void DetailsDialogPlaysQueuesFavouritesAndShares()
+        {
+            ThreeEpisodes();
+            LaunchWithEpisodes(3);
+
+            Device.LongClickRow("viewPodcastList", 0);
+            Assert.Contains("La luna", Device.Screen());
+            Device.Tap("buttonSave");
+            using (var db = Db())
+                Assert.Equal(1, db.Get<PodcastTable>(1L).IsFavorite);
+            Assert.Contains("[star_ok]", Device.Screen());
+
+            Device.LongClickRow("viewPodcastList", 0);
+            Device.Tap("buttonShare");
+            Assert.Contains("titulado CG1 aqui http://rallavex.example/audio/CG-E1-2005.mp3", Device.SharedTexts.Last());
+
+            Device.Back();
+            Device.LongClickRow("viewPodcastList", 2);
+            Device.Tap("buttonDownload");
+            var file = Path.Combine(DataDir, "Download", "CG-E3-2005.mp3");
+            Assert.True(Device.RunUntil(() => File.Exists(file) && !Control.Downloader.IsDownloadingPodcast));
+
+            Device.LongClickRow("viewPodcastList", 1);
+            Device.Tap("buttonPlay");
+            Assert.True(Device.RunUntil(() => Playing("CG2")));
+        }
+
+        [Fact]
+        public void NotificationAndServiceActions()
+        {
+            ThreeEpisodes();
+            LaunchWithEpisodes(3);
+            Device.ClickRow("viewPodcastList", 0);
+            Assert.True(Device.RunUntil(() => Playing("CG1")));
+
+            Device.SendIntent(IxtarexService.IXTAREX_ACTION_PLAY);
+            Assert.False(Control.Player.IsPlaying);
+            Device.SendIntent(IxtarexService.IXTAREX_ACTION_PLAY);
+            Assert.True(Control.Player.IsPlaying);
+
+            Menu("blogBtn");
+            Assert.True(Device.RunUntil(() => Device.TopActivity is BlogActivity));
+            Device.TapNotification();
+            Assert.True(Device.RunUntil(() => Device.TopActivity is MainActivity));
+
+            Device.SendIntent(IxtarexService.IXTAREX_ACTION_STOP);
+            Assert.Null(Control.Player.CurrentPodcast);
+            Assert.Equal("www.rallavex.example   @rallavex", Device.NotificationText);
+        }
+
+        [Fact]
+        public void FloatingButtonTogglesOnATapAndMovesOnADrag()
+        {
+            ThreeEpisodes();
+            LaunchWithEpisodes(3);
+            Device.ClickRow("viewPodcastList", 0);
+            Assert.True(Device.RunUntil(() => Playing("CG1")));
+
+            Device.Tap("HeadBtnPlayStop");
+            Assert.False(Control.Player.IsPlaying);
+
+            Device.Drag("HeadBtnPlayStop", 10, 10, 210, 310);
+            Assert.False(Control.Player.IsPlaying);
+            Assert.Contains("x=200 y=300", Device.Screen());
+
+            Device.Tap("HeadBtnPlayStop");
+            Assert.True(Control.Player.IsPlaying);
+        }
+
+        [Fact]
+        public void AudioFocusChangesPauseDuckAndStop()
+        {
+            ThreeEpisodes();
+            LaunchWithEpisodes(3);
+            Device.ClickRow("viewPodcastList", 0);
+            Assert.True(Device.RunUntil(() => Playing("CG1")));
+            var player = Device.Players.Single();
+
+            Device.SendAudioFocus(AudioFocus.LossTransient);
+            Assert.False(player.IsPlaying);
+            Device.SendAudioFocus(AudioFocus.LossTransient);
+            Assert.True(player.IsPlaying);
+
+            Device.SendAudioFocus(AudioFocus.LossTransientCanDuck);
+            Assert.EndsWith("volume 0.10", Media);
+            Device.SendAudioFocus(AudioFocus.Gain);
+            Assert.EndsWith("volume 0.50", Media);
+
+            Device.SendAudioFocus(AudioFocus.Loss);
+            Assert.False(Control.Player.IsPlaying);
+            Assert.Empty(Device.Players);
+        }
+    }
+}
