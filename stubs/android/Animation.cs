@@ -1,5 +1,7 @@
 // Part of the stand-in for the Android platform (Mono.Android and the support library): property animators driven by the main looper.
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using AndroidDevice;
 
 namespace Android.Animation
@@ -9,7 +11,11 @@ namespace Android.Animation
     public abstract class Animator : Java.Lang.Object
     {
         const int FrameMs = 16;
-        int run;
+        // Every running animator steps in one frame message, as the Choreographer does, so no
+        // input comes between animators that end in the same frame.
+        static readonly List<Animator> running = new();
+        static Device frameOf;
+        static bool framePending;
         long startedAt, lastFrame;
         public event EventHandler AnimationStart;
         public event EventHandler AnimationEnd;
@@ -17,18 +23,37 @@ namespace Android.Animation
         public virtual void Start()
         {
             var device = Device.Need;
-            int current = ++run;
+            if (frameOf != device) { running.Clear(); frameOf = device; framePending = false; }
             startedAt = lastFrame = device.Now;
+            running.Remove(this);
             AnimationStart?.Invoke(this, EventArgs.Empty);
-            void Frame()
-            {
-                if (current != run || Device.Current != device) return;
-                long now = device.Now, delta = now - lastFrame;
-                lastFrame = now;
-                if (OnFrame(now - startedAt, delta)) device.Post(Frame, FrameMs);
-                else AnimationEnd?.Invoke(this, EventArgs.Empty);
-            }
+            running.Add(this);
+            PostFrame(device);
+        }
+
+        static void PostFrame(Device device)
+        {
+            if (framePending) return;
+            framePending = true;
             device.Post(Frame, FrameMs);
+        }
+
+        static void Frame()
+        {
+            framePending = false;
+            var device = Device.Current;
+            if (device != frameOf) return;
+            long now = device.Now;
+            foreach (var a in running.ToList())
+            {
+                if (!running.Contains(a)) continue;
+                long delta = now - a.lastFrame;
+                a.lastFrame = now;
+                if (a.OnFrame(now - a.startedAt, delta)) continue;
+                running.Remove(a);
+                a.AnimationEnd?.Invoke(a, EventArgs.Empty);
+            }
+            if (running.Count > 0) PostFrame(device);
         }
 
         internal abstract bool OnFrame(long elapsed, long delta);

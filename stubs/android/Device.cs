@@ -522,6 +522,7 @@ namespace AndroidDevice
                 if (v is ImageView { Source: not null } iv) sb.Append(" src=").Append(iv.Source);
                 if (v.Background != null) sb.Append(" bg=").Append(v.Background);
                 if (!v.Enabled) sb.Append(" [disabled]");
+                if (v.Animating > 0) sb.Append(" [animating]");
                 sb.AppendLine();
             }
             if (v is AdapterView list)

@@ -27,6 +27,7 @@ namespace Android.Views
         internal ViewGroup Parent;
         internal Win RootOf;
         internal string Background;
+        internal int Animating;
         int width, height;
         bool enabled = true, drawPending;
         ViewStates visibility;
@@ -372,7 +373,10 @@ namespace Android.Views.Animations
         public event EventHandler AnimationEnd;
 
         internal void Run(View view)
-            => Device.Need.Post(() => { if (view.Window != null) AnimationEnd?.Invoke(this, EventArgs.Empty); }, Duration);
+        {
+            view.Animating++;
+            Device.Need.Post(() => { view.Animating--; if (view.Window != null) AnimationEnd?.Invoke(this, EventArgs.Empty); }, Duration);
+        }
     }
 
     public class AlphaAnimation : Animation

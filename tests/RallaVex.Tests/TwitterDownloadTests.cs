@@ -49,10 +49,14 @@ namespace RallaVex.Tests
             Assert.DoesNotContain("Segundo tuit", Device.Screen());
             Assert.Equal(1, Timelines);
 
-            // After it, a reload fetches again and the saved time moves on.
+            // After it, a reload fetches again, the button wobbles meanwhile and the saved time
+            // moves on.
             using (var db = Db())
                 db.Execute("update Config set TwitterSaved = ?", DateTime.Now.AddHours(-2).ToString("yyyy-MM-dd HH:mm:ss"));
+            bool wobbled = false;
+            Device.FindView("twitter_button").Click += (s, e) => wobbled = Line("twitter_button").Contains("[animating]");
             Device.Tap("twitter_button");
+            Assert.True(wobbled);
             Assert.True(Device.RunUntil(() => Device.Screen().Contains("Segundo tuit")));
             Assert.Equal(2, Timelines);
             Assert.InRange(Saved(), DateTime.Now.AddMinutes(-1), DateTime.Now.AddMinutes(1));
