@@ -24,6 +24,7 @@ namespace RallaVex.Tests
             OpenPanel();
             Device.Tap(button);
             Assert.True(Device.RunUntil(() => Playing(title)), Device.Screen());
+            Assert.StartsWith(title + "-2005: ", Device.NotificationText);
         }
 
         [Fact]

@@ -167,6 +167,7 @@ namespace RallaVex.Services
 
             Stop();
             CurrentPodcast = podcast;
+            ServiceController.SetOrUpdateNotification();
             BufferDownloadPercent = 0;
             ((AudioManager)ServiceController.GetSystemService(Context.AudioService)).RequestAudioFocus(this, Android.Media.Stream.Music, AudioFocus.Gain);
 
