@@ -148,7 +148,6 @@ namespace AndroidDevice
         public string NotificationText => notification?.Text;
         public Activity TopActivity => activities.LastOrDefault();
         public IReadOnlyList<MediaPlayer> Players => PlayerList;
-        public Service GetService(Type type) => services.TryGetValue(type, out var s) ? s : null;
 
         internal List<MediaPlayer> PlayerList { get; } = new();
         internal Thread Main { get; private set; }

@@ -141,6 +141,12 @@ namespace RallaVex.Tests
 
         protected bool Playing(string title) => Control.Player.IsPlaying && Control.Player.CurrentPodcast?.Title == title;
 
+        protected void PlayRow(int row, string title)
+        {
+            Device.ClickRow("viewPodcastList", row);
+            Assert.True(Device.RunUntil(() => Playing(title)), Device.Screen());
+        }
+
         protected bool Toasted(int id) => Device.Toasts.Contains(Text(id));
 
         public void Dispose()

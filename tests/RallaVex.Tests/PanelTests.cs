@@ -6,12 +6,6 @@ namespace RallaVex.Tests
 {
     public class PanelTests : AppTest
     {
-        void PlayRow(int row, string title)
-        {
-            Device.ClickRow("viewPodcastList", row);
-            Assert.True(Device.RunUntil(() => Playing(title)), Device.Screen());
-        }
-
         void OpenPanel()
         {
             Assert.True(Device.RunUntil(() => Shown("playerMenuButton")));

@@ -103,8 +103,7 @@ namespace RallaVex.Tests
         {
             ThreeEpisodes();
             LaunchWithEpisodes(3);
-            Device.ClickRow("viewPodcastList", 0);
-            Assert.True(Device.RunUntil(() => Playing("CG1")));
+            PlayRow(0, "CG1");
 
             Device.SendIntent(IxtarexService.IXTAREX_ACTION_PLAY);
             Assert.False(Control.Player.IsPlaying);
@@ -126,8 +125,7 @@ namespace RallaVex.Tests
         {
             ThreeEpisodes();
             LaunchWithEpisodes(3);
-            Device.ClickRow("viewPodcastList", 0);
-            Assert.True(Device.RunUntil(() => Playing("CG1")));
+            PlayRow(0, "CG1");
 
             Device.Tap("HeadBtnPlayStop");
             Assert.False(Control.Player.IsPlaying);
@@ -145,8 +143,7 @@ namespace RallaVex.Tests
         {
             ThreeEpisodes();
             LaunchWithEpisodes(3);
-            Device.ClickRow("viewPodcastList", 0);
-            Assert.True(Device.RunUntil(() => Playing("CG1")));
+            PlayRow(0, "CG1");
             var player = Device.Players.Single();
 
             Device.SendAudioFocus(AudioFocus.LossTransient);
