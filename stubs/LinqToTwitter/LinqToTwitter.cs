@@ -34,7 +34,7 @@ public class ApplicationOnlyAuthorizer
 {
     static readonly HttpClient Http = new();
     public InMemoryCredentialStore CredentialStore { get; set; }
-    public string BearerToken { get; private set; }
+    internal string BearerToken { get; private set; }
 
     /// <summary>Gets a bearer token for the consumer key and secret (client credentials grant).</summary>
     public async Task AuthorizeAsync()
