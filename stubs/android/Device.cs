@@ -609,6 +609,10 @@ namespace AndroidDevice
                 case "select": SelectSpinner(Arg(1), int.Parse(Arg(2))); break;
                 case "row": ClickRow(Arg(1), int.Parse(Arg(2))); break;
                 case "longrow": LongClickRow(Arg(1), int.Parse(Arg(2))); break;
+                case "rowtap":
+                    var rowAndView = Arg(2).Split(' ', 2, StringSplitOptions.RemoveEmptyEntries);
+                    TapInRow(Arg(1), int.Parse(rowAndView[0]), rowAndView.Length > 1 ? rowAndView[1] : throw new ArgumentException("missing argument; type 'help'"));
+                    break;
                 case "touch": Touch(Arg(1), F(Arg(2), 0), F(rest, 1)); break;
                 case "drag": Drag(Arg(1), F(Arg(2), 0), F(rest, 1), F(rest, 2), F(rest, 3)); break;
                 case "back": Back(); break;
@@ -625,7 +629,7 @@ namespace AndroidDevice
                 case "files":
                     return string.Join("\n", Directory.GetFiles(DataDir, "*", SearchOption.AllDirectories).Select(f => Path.GetRelativePath(DataDir, f) + " (" + new FileInfo(f).Length + " bytes)"));
                 case "help":
-                    return "tap ID | type ID TEXT | select ID N | row ID N | longrow ID N | touch ID X Y | drag ID X1 Y1 X2 Y2 | back\n"
+                    return "tap ID | type ID TEXT | select ID N | row ID N | longrow ID N | rowtap ID N VIEW | touch ID X Y | drag ID X1 Y1 X2 Y2 | back\n"
                          + "focus gain|loss|transient|duck | network on|off | notification | intent ACTION | wait MS\n"
                          + "screen | toasts | shared | files | help | quit";
                 default: throw new ArgumentException("unknown command '" + w[0] + "'; type 'help'");

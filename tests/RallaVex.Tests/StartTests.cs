@@ -77,6 +77,8 @@ namespace RallaVex.Tests
             Launch();
 
             Assert.Equal(typeof(SettingsData), Java.Interop.TypeManager.GetJavaToManagedType("io/fabric/sdk/android/services/settings/SettingsData"));
+            Assert.Equal(typeof(Fabric), Java.Interop.TypeManager.GetJavaToManagedType("io/fabric/sdk/android/Fabric"));
+            Assert.Equal(typeof(CrashlyticsSdk.Core.Bindings.Models.SessionEventData), Java.Interop.TypeManager.GetJavaToManagedType("com/crashlytics/android/core/internal/models/SessionEventData"));
             // Listed, but no managed type of that name in the binding assembly.
             Assert.Null(Java.Interop.TypeManager.GetJavaToManagedType("io/fabric/sdk/android/services/common/QueueFile"));
             Assert.Null(Java.Interop.TypeManager.GetJavaToManagedType("com/crashlytics/android/core/CrashlyticsCore"));
