@@ -69,7 +69,7 @@ namespace RallaVex
                 // only after this completes, so the list never opens a half-upgraded database.
                 await Task.Run(() =>
                 {
-                    SQLiteConnection database = new SQLiteConnection(FileAccessHelper.GetLocalFilePath("rallavex.db"), true);
+                    using SQLiteConnection database = new SQLiteConnection(FileAccessHelper.GetLocalFilePath("rallavex.db"), true);
 
                     database.CreateTable<VersionTable>();
                     database.CreateTable<HistoryTable>();

@@ -85,66 +85,77 @@ namespace RallaVex
             var dbPath = FileAccessHelper.GetLocalFilePath("rallavex.db");
             var db = new SQLiteConnection(dbPath, true);
             var config = db.Table<ConfigTable>().Select(t => t).ToList();
-            if (config.Any())
+            try
             {
-                string twitterTime;
-                if(!string.IsNullOrEmpty(config.ElementAt(0).TwitterSaved))
-                {
-                    twitterTime = config.ElementAt(0).TwitterSaved;
-                }
-                else
-                {
-                    // With no saved time, a value two hours old is used, so the one-hour check
-                    // below always allows a fetch.
-                    twitterTime = DateTime.Now.AddHours(-2).ToString("yyyy-MM-dd HH:mm:ss");
-                }                    
-                // Stored times use this fixed format in invariant culture; a value in any other
-                // format throws here.
-                var twitterSavedTime = DateTime.ParseExact(twitterTime, "yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
-                twitterSavedTime = twitterSavedTime.AddHours(1);
-                // Example: saved at 10:00 gives 11:00; before or at 11:00 the cached list is used,
-                // and after it a refetch runs.
-                if (twitterSavedTime >= DateTime.Now)
-                {
-                    loadTweet = false;
-                }
-            }
-
-            if(loadTweet)
-            { 
-                List<TweetItem> tweets = await GetTweetsAsync();
-
-                // The cache is wiped only after the fetch returns, so a failed fetch leaves the
-                // old rows in place.
-                db.DeleteAll<TwitterTable>();
-                var twitterTables = tweets.Select(t => new TwitterTable { ScreenName = t.ScreenName, Title = t.Title });
-                db.InsertAll(twitterTables.ToList(), true);
-                // Only the first config row is read and updated; a row is inserted only when none
-                // exists.
                 if (config.Any())
                 {
-                    config.ElementAt(0).TwitterSaved = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
-                    db.Update(config.ElementAt(0));
+                    string twitterTime;
+                    if(!string.IsNullOrEmpty(config.ElementAt(0).TwitterSaved))
+                    {
+                        twitterTime = config.ElementAt(0).TwitterSaved;
+                    }
+                    else
+                    {
+                        // With no saved time, a value two hours old is used, so the one-hour check
+                        // below always allows a fetch.
+                        twitterTime = DateTime.Now.AddHours(-2).ToString("yyyy-MM-dd HH:mm:ss");
+                    }                    
+                    // Stored times use this fixed format in invariant culture; a value in any other
+                    // format throws here.
+                    var twitterSavedTime = DateTime.ParseExact(twitterTime, "yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
+                    twitterSavedTime = twitterSavedTime.AddHours(1);
+                    // Example: saved at 10:00 gives 11:00; before or at 11:00 the cached list is used,
+                    // and after it a refetch runs.
+                    if (twitterSavedTime >= DateTime.Now)
+                    {
+                        loadTweet = false;
+                    }
+                }
+
+                if(loadTweet)
+                { 
+                    List<TweetItem> tweets = await GetTweetsAsync();
+
+                    // The cache is wiped only after the fetch returns, so a failed fetch leaves the
+                    // old rows in place.
+                    db.DeleteAll<TwitterTable>();
+                    var twitterTables = tweets.Select(t => new TwitterTable { ScreenName = t.ScreenName, Title = t.Title });
+                    db.InsertAll(twitterTables.ToList(), true);
+                    // Only the first config row is read and updated; a row is inserted only when none
+                    // exists.
+                    if (config.Any())
+                    {
+                        config.ElementAt(0).TwitterSaved = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+                        db.Update(config.ElementAt(0));
+                    }
+                    else
+                    {
+                        ConfigTable configTable = new ConfigTable();
+                        configTable.TwitterSaved = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+                        db.Insert(configTable);
+                    }
+                    // The fresh list is shown from memory, so its StatusID values are used as item
+                    // ids; the cache does not keep StatusID.
+                    mListView.Adapter = new TweetAdapter(this, tweets);
                 }
                 else
-                {
-                    ConfigTable configTable = new ConfigTable();
-                    configTable.TwitterSaved = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
-                    db.Insert(configTable);
+                {                    
+                    // Rows from the cache have no StatusID, so every item id here is 0.
+                    var tweets = db.Table<TwitterTable>().Select(t => new TweetItem { ScreenName = t.ScreenName, Title = t.Title }).ToList();
+                    mListView.Adapter = new TweetAdapter(this, tweets);
                 }
-                // The fresh list is shown from memory, so its StatusID values are used as item
-                // ids; the cache does not keep StatusID.
-                mListView.Adapter = new TweetAdapter(this, tweets);
             }
-            else
-            {                    
-                // Rows from the cache have no StatusID, so every item id here is 0.
-                var tweets = db.Table<TwitterTable>().Select(t => new TweetItem { ScreenName = t.ScreenName, Title = t.Title }).ToList();
-                mListView.Adapter = new TweetAdapter(this, tweets);
+            catch (Exception e)
+            {
+                // A failed fetch (offline, say) keeps the list and the stored rows as they were.
+                Android.Util.Log.Debug("TWITTER", e.Message);
             }
-            // Clearing the flag lets the button animation stop after its current swing.
-            AnimateClock = false;
-            db.Close();
+            finally
+            {
+                // Clearing the flag lets the button animation stop after its current swing.
+                AnimateClock = false;
+                db.Close();
+            }
         }
 
         private async Task<List<TweetItem>> GetTweetsAsync()
@@ -153,13 +164,14 @@ namespace RallaVex
             await authorizer.AuthorizeAsync();
             var twitterCtx = new LinqToTwitter.TwitterContext(authorizer);
 
-            // Only status posts from the one named account are requested.
-            return
+            // Only status posts from the one named account are requested. The query reads the
+            // network when it is listed, so that runs off the main thread.
+            return await Task.Run(() =>
                (from twitts in twitterCtx.Status
                 where twitts.Type == LinqToTwitter.StatusType.User
                 && twitts.ScreenName == "rallavex"
                 select new TweetItem { ScreenName = twitts.ScreenName, Title = twitts.Text, StatusID = twitts.StatusID })
-                .ToList();
+                .ToList());
         }
 
         /// <summary>

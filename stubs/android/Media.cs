@@ -54,11 +54,8 @@ namespace Android.Media
         public void SetWakeMode(Context context, WakeLockFlags mode) => WakeMode = mode;
         public void SetVolume(float leftVolume, float rightVolume) => Volume = Math.Max(leftVolume, rightVolume);
 
-        public Task SetDataSourceAsync(Context context, Android.Net.Uri uri)
-        {
-            Source = uri.ToString();
-            return Task.CompletedTask;
-        }
+        // Set off the calling thread, as Xamarin.Android does.
+        public Task SetDataSourceAsync(Context context, Android.Net.Uri uri) => Task.Run(() => { Source = uri.ToString(); });
 
         public void PrepareAsync()
         {
@@ -96,7 +93,14 @@ namespace Android.Media
 
         public void Start()
         {
-            if (!prepared || playing) return;
+            if (playing) return;
+            if (!prepared)
+            {
+                // As on Android, start before prepared is an invalid operation that the error
+                // listener hears of.
+                device.Post(() => { if (!released) Error?.Invoke(this, new ErrorEventArgs(MediaError.Unknown)); });
+                return;
+            }
             playing = true;
             since = device.Now;
         }

@@ -16,7 +16,7 @@ using AndroidDevice;
 namespace Android.Views
 {
     public enum ViewStates { Visible = 0, Invisible = 4, Gone = 8 }
-    public enum MotionEventActions { Down = 0, Up = 1, Move = 2 }
+    public enum MotionEventActions { Down = 0, Up = 1, Move = 2, Cancel = 3 }
     public enum WindowManagerTypes { Phone = 2002 }
     [Flags] public enum WindowManagerFlags { NotFocusable = 8 }
     [Flags] public enum GravityFlags { Left = 3, Top = 48 }

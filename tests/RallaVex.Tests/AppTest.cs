@@ -147,6 +147,13 @@ namespace RallaVex.Tests
             Assert.True(Device.RunUntil(() => Playing(title)), Device.Screen());
         }
 
+        /// <summary>Puts a pipe in place of the file, so the server blocks on it until it is written.</summary>
+        protected static void Fifo(string path)
+        {
+            File.Delete(path);
+            System.Diagnostics.Process.Start("mkfifo", path).WaitForExit();
+        }
+
         protected bool Toasted(int id) => Device.Toasts.Contains(Text(id));
 
         public void Dispose()

@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 using Android.Media;
 using RallaVex.RallaVexDataBase;
 using RallaVex.Services;
@@ -68,6 +69,21 @@ namespace RallaVex.Tests
             Assert.Contains(Text(Resource.String.MENSAJE_ESCUCHANDO_PODCAST), Device.Toasts);
             Assert.Equal("CG2-2005: Los cometas", Device.NotificationText);
             Assert.StartsWith("media: http://rallavex.example/audio/CG-E2-2005.mp3 playing", Media);
+
+            // A stop, or another episode, while the data source is still being set.
+            using (var db = Db())
+            {
+                var first = db.Table<PodcastTable>().First(p => p.Title == "CG1");
+                Control.Player.PlayPodcast(first);
+                Control.Player.Stop();
+                Device.Run(300);
+                Assert.Empty(Device.Players);
+                Control.Player.PlayPodcast(first);
+                Control.Player.PlayPodcast(db.Table<PodcastTable>().First(p => p.Title == "CG3"));
+            }
+            Assert.True(Device.RunUntil(() => Playing("CG3")), Device.Screen());
+            Device.Run(300);
+            Assert.True(Playing("CG3"));
         }
 
         [Fact]
@@ -149,16 +165,37 @@ namespace RallaVex.Tests
             Device.SendAudioFocus(AudioFocus.LossTransient);
             Assert.False(player.IsPlaying);
             Device.SendAudioFocus(AudioFocus.LossTransient);
+            Assert.False(player.IsPlaying);
+            Device.SendAudioFocus(AudioFocus.Gain);
             Assert.True(player.IsPlaying);
+
+            // A pause the user made stays through a short loss and the gain after it.
+            Device.SendIntent(IxtarexService.IXTAREX_ACTION_PLAY);
+            Device.SendAudioFocus(AudioFocus.LossTransient);
+            Device.SendAudioFocus(AudioFocus.Gain);
+            Assert.False(player.IsPlaying);
+            Device.SendIntent(IxtarexService.IXTAREX_ACTION_PLAY);
 
             Device.SendAudioFocus(AudioFocus.LossTransientCanDuck);
             Assert.EndsWith("volume 0.10", Media);
             Device.SendAudioFocus(AudioFocus.Gain);
             Assert.EndsWith("volume 0.50", Media);
 
+            // Focus that comes back while an episode is still preparing leaves it to start.
+            var audio = Path.Combine(WebData, "audio", "CG-E2-2005.mp3");
+            Fifo(audio);
+            Device.ClickRow("viewPodcastList", 1);
+            Device.SendAudioFocus(AudioFocus.Gain);
+            var release = Task.Run(() => File.WriteAllBytes(audio, new byte[16000]));
+            Assert.True(Device.RunUntil(() => Playing("CG2")), Device.Screen());
+            release.Wait();
+
             Device.SendAudioFocus(AudioFocus.Loss);
             Assert.False(Control.Player.IsPlaying);
             Assert.Empty(Device.Players);
+            // Ducking with no player left changes nothing.
+            Device.SendAudioFocus(AudioFocus.LossTransientCanDuck);
+            Assert.Null(Media);
         }
     }
 }

@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Threading.Tasks;
 using Android.Views;
 using RallaVex.RallaVexDataBase;
@@ -65,10 +66,35 @@ namespace RallaVex.Tests
             Assert.Equal(2, Timelines);
         }
 
-        static void Fifo(string path)
+        [Fact]
+        public void TwitterFetchLeavesTheMainThreadFreeAndAFailureKeepsTheList()
         {
-            File.Delete(path);
-            Process.Start("mkfifo", path).WaitForExit();
+            Statuses("Hola desde rallavex");
+            Launch();
+            // The server blocks on a pipe for the timeline; the screen goes on meanwhile.
+            var file = Path.Combine(WebData, "twitter", "statuses.json");
+            var json = File.ReadAllText(file);
+            Fifo(file);
+            using (new Timer(_ => File.WriteAllText(file, json), null, 4000, Timeout.Infinite))
+            {
+                var clock = Stopwatch.StartNew();
+                Menu("twitterBtn");
+                Assert.True(Device.RunUntil(() => Timelines == 1));
+                Assert.InRange(clock.ElapsedMilliseconds, 0, 3000);
+                Assert.True(Device.RunUntil(() => Device.Screen().Contains("Hola desde rallavex"), 10000), Device.Screen());
+            }
+
+            // A server that drops the timeline request fails the reload; the list and the stored
+            // statuses stay.
+            File.Delete(file);
+            File.WriteAllText(file, "no es json");
+            using (var db = Db())
+                db.Execute("update Config set TwitterSaved = ?", DateTime.Now.AddHours(-2).ToString("yyyy-MM-dd HH:mm:ss"));
+            Device.Tap("twitter_button");
+            Assert.True(Device.RunUntil(() => Timelines > 1 && !((TwitterActivity)Device.TopActivity).AnimateClock));
+            Assert.Contains("Hola desde rallavex", Device.Screen());
+            using (var db = Db())
+                Assert.Equal("Hola desde rallavex", db.Table<TwitterTable>().Single().Title);
         }
 
         [Fact]

@@ -163,7 +163,7 @@ namespace RallaVex.Fragments
 							if(interpolate == 0)
 								b.TranslationX = (int)e.Animation.AnimatedValue;
 							else if(interpolate == 1)
-								b.TranslationX +=(int)e.Animation.AnimatedValue * 2;
+								b.TranslationX = mButtonTwitter.Width + (int)e.Animation.AnimatedValue * 2;
 
 							interpolate = interpolate > 0 ? 0 : interpolate + 1;
 
@@ -215,7 +215,7 @@ namespace RallaVex.Fragments
 				{
 					if (activity.IxtarexControl.Rss.Blogposts.Count > 0) 
 					{
-						var  db = new SQLiteConnection(FileAccessHelper.GetLocalFilePath("rallavex.db"),true);
+						using var  db = new SQLiteConnection(FileAccessHelper.GetLocalFilePath("rallavex.db"),true);
 						// The table is replaced rather than merged, so it holds only the latest
 						// fetched posts.
 						db.DeleteAll<BlogTable> ();

@@ -160,8 +160,8 @@ namespace RallaVex.Fragments
 
             if (mActivity.IxtarexControl.Player.CurrentPodcast is PodcastTable podcast)
             {
-                // Opens a new connection on every click, and it is not disposed here.
-                SQLiteConnection sqlConnection = new SQLiteConnection(FileAccessHelper.GetLocalFilePath("rallavex.db"), true);
+                // Opens a new connection on every click, disposed when the click is handled.
+                using SQLiteConnection sqlConnection = new SQLiteConnection(FileAccessHelper.GetLocalFilePath("rallavex.db"), true);
                 // Both step buttons are disabled up front so a second tap can't start a second
                 // lookup. When a next episode exists they stay disabled until mLockIn's end
                 // handler re-enables them, which happens the next time the panel opens.
@@ -192,7 +192,7 @@ namespace RallaVex.Fragments
         {
             if (mActivity.IxtarexControl.Player.CurrentPodcast is PodcastTable podcast)
             {
-                SQLiteConnection sqlConnection = new SQLiteConnection(FileAccessHelper.GetLocalFilePath("rallavex.db"), true);
+                using SQLiteConnection sqlConnection = new SQLiteConnection(FileAccessHelper.GetLocalFilePath("rallavex.db"), true);
                 mButtonBackward.Enabled = mButtonForward.Enabled = false;
                 // Finds the previous episode in the same Year: the largest Id below the current
                 // one.

@@ -95,7 +95,7 @@ namespace RallaVex.Fragments
 
 
             dialog.FindViewById<Button>(Resource.Id.buttonSave).Click += (s, e1) => {
-                SQLiteConnection db = new SQLiteConnection(FileAccessHelper.GetLocalFilePath("rallavex.db"), true);
+                using SQLiteConnection db = new SQLiteConnection(FileAccessHelper.GetLocalFilePath("rallavex.db"), true);
                 
                 // Flips between 0 and 1; any other stored value counts as set and becomes 0.
                 pod.IsFavorite = (pod.IsFavorite.Equals(0) ? 1 : 0);
@@ -161,7 +161,7 @@ namespace RallaVex.Fragments
                     {
                         if (mActivity.IxtarexControl.Rss.Podcasts.Count > 0)
                         {
-                            SQLiteConnection db = new SQLiteConnection(FileAccessHelper.GetLocalFilePath("rallavex.db"), true);
+                            using SQLiteConnection db = new SQLiteConnection(FileAccessHelper.GetLocalFilePath("rallavex.db"), true);
 
                             // All is used only to visit every item; the lambda returns nothing.
                             mActivity.IxtarexControl.Rss.Podcasts.All(e =>

@@ -18,6 +18,11 @@ namespace RallaVex.Services
         private float mVolume = 0.5f;
 
         private WifiManager.WifiLock mWifiLock;
+        /// <summary>
+        /// Set when a transient focus loss paused playback, so that only the returning focus
+        /// resumes it; a pause the user made stays.
+        /// </summary>
+        private bool mPausedByFocus;
 
         private IxtarexService ServiceController { get; set; }
 
@@ -72,6 +77,7 @@ namespace RallaVex.Services
             }
 
             mMediaPlayer = null;
+            mPausedByFocus = false;
             ServiceController.SetOrUpdateNotification();
             ReleaseWifiLock();
         }
@@ -198,10 +204,17 @@ namespace RallaVex.Services
                 BufferDownloadPercent = e.Percent;
             };
 
-            // The data source is set asynchronously; PrepareAsync must come after it completes.
+            // The data source is set asynchronously; PrepareAsync must come after it completes,
+            // and only on this player: a stop or another episode meanwhile has replaced it.
+            var player = mMediaPlayer;
             await mMediaPlayer.SetDataSourceAsync(
                 ServiceController,
                 Android.Net.Uri.Parse(url));
+
+            if (player != mMediaPlayer)
+            {
+                return;
+            }
 
             mMediaPlayer.PrepareAsync();
         }
@@ -234,8 +247,8 @@ namespace RallaVex.Services
         }
 
         /// <summary>
-        /// Full loss stops playback; transient loss toggles play and pause; ducking drops volume to
-        /// 0.1 until focus returns, when mVolume is restored.
+        /// Full loss stops playback; transient loss pauses playing audio until focus returns;
+        /// ducking drops volume to 0.1 until focus returns, when mVolume is restored.
         /// </summary>
         public void OnAudioFocusChange(AudioFocus focusChange)
         {
@@ -251,14 +264,18 @@ namespace RallaVex.Services
 
                         if (mMediaPlayer == null)
                         {
-                            // PlayPodcast does not finish preparing before returning.
+                            // PlayPodcast does not finish preparing before returning; its
+                            // Prepared handler starts playback.
                             PlayPodcast(CurrentPodcast);
                         }
 
-                        if(!mMediaPlayer.IsPlaying)
+                        // Only a player that the focus loss paused is started again, which also
+                        // takes the Wi-Fi lock back.
+                        if(mPausedByFocus && !mMediaPlayer.IsPlaying)
                         {
-                            mMediaPlayer.Start();
+                            PlayPause();
                         }
+                        mPausedByFocus = false;
 
                         mMediaPlayer.SetVolume(mVolume, mVolume);
                     }
@@ -271,12 +288,16 @@ namespace RallaVex.Services
 
                 case AudioFocus.LossTransient:
                     {
-                        PlayPause();
+                        if (IsPlaying)
+                        {
+                            PlayPause();
+                            mPausedByFocus = true;
+                        }
                     }
                     break;
                 case AudioFocus.LossTransientCanDuck:
                     {
-                        if (mMediaPlayer.IsPlaying)
+                        if (IsPlaying)
                         {
                             mMediaPlayer.SetVolume(0.1f, 0.1f);
                         }

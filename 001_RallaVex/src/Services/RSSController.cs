@@ -126,7 +126,7 @@ namespace RallaVex.Services
         {
             List<PodcastTable> tables = new List<PodcastTable>();
 
-            new SQLite.SQLiteConnection(FileAccessHelper.GetLocalFilePath("rallavex.db"), true);
+            new SQLite.SQLiteConnection(FileAccessHelper.GetLocalFilePath("rallavex.db"), true).Dispose();
 
             entries.ForEach((e) =>
             {

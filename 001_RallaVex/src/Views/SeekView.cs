@@ -195,6 +195,8 @@ namespace RallaVex.Views
             this.color_duration_current_glow = new Android.Graphics.Color(mPreferences.PositionSeekBarColor);
             // BlurMaskFilter with Outer gives the halo drawn around each arc by mPaintglow.
             mPaintglow.SetMaskFilter(new Android.Graphics.BlurMaskFilter(50.0f, Android.Graphics.BlurMaskFilter.Blur.Outer));
+            // A size that came while the view was hidden built nothing, so it is built now.
+            if (!IsRectangleInitialized) InitializeRectangle();
         }
 
         protected override void OnSizeChanged(int w, int h, int oldw, int oldh)
@@ -212,7 +214,7 @@ namespace RallaVex.Views
         {
             int W = this.Width, H = this.Height;
             // Zero or negative sizes happen before layout. Building arcs then would give
-            // degenerate rectangles, so the method waits for the next size change.
+            // degenerate rectangles, so the method waits for the next size change or showing.
             if(IsInEditMode||W<=0||H<=0 || this.Visibility != ViewStates.Visible)
             {
                 return;
@@ -402,6 +404,12 @@ namespace RallaVex.Views
                 {OnVolumeChanged?.Invoke(this,new VolumeEventArgs(BarChangeType.Volumen, Volume, (int)DurationPercentage()));}
                 else if (action_touch == 1)
                 {OnVolumeChanged?.Invoke(this, new VolumeEventArgs(BarChangeType.Duration, Volume, (int)DurationPercentage()));}
+                action_touch = 2; start_t = 0.0f;
+            }
+            else if (e.Action == MotionEventActions.Cancel)
+            {
+                // A gesture that a parent took ends without a change, and the bars follow the
+                // player again.
                 action_touch = 2; start_t = 0.0f;
             }
             else if (e.Action == MotionEventActions.Move)
