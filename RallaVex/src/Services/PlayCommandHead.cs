@@ -18,14 +18,10 @@ namespace RallaVex.Services
     /// </summary>
     internal class PlayCommandHead:IDisposable
     {
-        /// <summary>
-        /// These are fixed raw resource ids. They only match the drawables if the generated
-        /// Resource ids keep these values.
-        /// </summary>
-        const int ICON_DISABLED = 2130837534;
-        const int ICON_PLAY = 2130837544;
-        const int ICON_STOP = 2130837550;
-        const int ICON_PAUSE = 2130837543;
+        const int ICON_DISABLED = Resource.Drawable.ic_disabled;
+        const int ICON_PLAY = Resource.Drawable.ic_play;
+        const int ICON_STOP = Resource.Drawable.ic_stop;
+        const int ICON_PAUSE = Resource.Drawable.ic_pause;
 
 
         Handler mLoopHandler = new Handler();
@@ -72,7 +68,7 @@ namespace RallaVex.Services
             View booblehead = mInflayer.Inflate(Resource.Layout.view_playstop_head, null);
             ImageButton btnplaypause=booblehead.FindViewById<ImageButton>(Resource.Id.HeadBtnPlayStop);
             WindowManagerLayoutParams paramas = new WindowManagerLayoutParams(
-    -2, -2, Android.Views.WindowManagerTypes.Phone, Android.Views.WindowManagerFlags.NotFocusable, Android.Graphics.Format.Transparent);
+    ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent, Android.Views.WindowManagerTypes.Phone, Android.Views.WindowManagerFlags.NotFocusable, Android.Graphics.Format.Transparent);
             paramas.X = 0; paramas.Y = 0;
             // Left|Top gravity makes X and Y absolute screen offsets, which the drag math depends
             // on.

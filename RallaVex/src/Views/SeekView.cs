@@ -32,10 +32,10 @@ namespace RallaVex.Views
         Paint mPaintglow = new Android.Graphics.Paint();
         Paint mPaint = new Android.Graphics.Paint();
         /// <summary>
-        /// 0 means the volume arc is being dragged, 1 the position arc, and 2 no drag. While the
-        /// value is 2, UpdateFrame overwrites both bars from the player.
+        /// CHANGED_VOLUME while the volume arc is being dragged, CHANGED_DURATION the position arc,
+        /// and CHANGED_NONE with no drag, when UpdateFrame overwrites both bars from the player.
         /// </summary>
-        private int action_touch = 2;
+        private int action_touch = CHANGED_NONE;
         /// <summary>
         /// Bar position in pixels when the finger went down. Each Move adds or subtracts the drag
         /// distance from this value, not from the previous Move.
@@ -390,27 +390,27 @@ namespace RallaVex.Views
             }
             if (e.Action == MotionEventActions.Down)
             {
-                // A touch in the lower half picks the volume arc (0) and a touch in the upper half
-                // picks the position arc (1), matching where each arc is drawn.
-                action_touch = e.GetY() > this.Height / 2 ? 0 : 1;
-                temporal_c = action_touch == 0 ? VolumePosition : DurationPosition;
+                // A touch in the lower half picks the volume arc and a touch in the upper half
+                // picks the position arc, matching where each arc is drawn.
+                action_touch = e.GetY() > this.Height / 2 ? CHANGED_VOLUME : CHANGED_DURATION;
+                temporal_c = action_touch == CHANGED_VOLUME ? VolumePosition : DurationPosition;
                 start_t = e.GetX();
             }
             else if (e.Action == MotionEventActions.Up)
             {
                 // Listeners are notified only on Up, not during the drag. Both cases send the
                 // current volume and the position percentage, and ChangeType tells them apart.
-                if (action_touch == 0)
+                if (action_touch == CHANGED_VOLUME)
                 {OnVolumeChanged?.Invoke(this,new VolumeEventArgs(BarChangeType.Volumen, Volume, (int)DurationPercentage()));}
-                else if (action_touch == 1)
+                else if (action_touch == CHANGED_DURATION)
                 {OnVolumeChanged?.Invoke(this, new VolumeEventArgs(BarChangeType.Duration, Volume, (int)DurationPercentage()));}
-                action_touch = 2; start_t = 0.0f;
+                action_touch = CHANGED_NONE; start_t = 0.0f;
             }
             else if (e.Action == MotionEventActions.Cancel)
             {
                 // A gesture that a parent took ends without a change, and the bars follow the
                 // player again.
-                action_touch = 2; start_t = 0.0f;
+                action_touch = CHANGED_NONE; start_t = 0.0f;
             }
             else if (e.Action == MotionEventActions.Move)
             {
@@ -426,7 +426,7 @@ namespace RallaVex.Views
                 // This is true whenever the touch X differs from the bar's starting position. The
                 // drag only moves the bar in that case.
                 bool checkchange = (start_t > temporal_c || start_t < temporal_c);
-                if (action_touch == 0)
+                if (action_touch == CHANGED_VOLUME)
                 {
                     if (checkchange && start_t> e.GetX())
                     {
@@ -440,7 +440,7 @@ namespace RallaVex.Views
                     // the arc could sweep past the track.
                     VolumePosition = VolumePosition < 0.0f ? 0.0f : VolumePosition > this.Width ? this.Width : VolumePosition;
                 }
-                else if (action_touch == 1)
+                else if (action_touch == CHANGED_DURATION)
                 {
                     if (checkchange && start_t > e.GetX())
                     {
@@ -506,7 +506,7 @@ namespace RallaVex.Views
                 this.mLastFrameUpdate_Invalidate = 0;
                 // Player values are only pulled while no drag is active, so polling does not undo
                 // the user's drag before Up reports it.
-                if (action_touch == 2)
+                if (action_touch == CHANGED_NONE)
                 {
                     this.Invalidate();
                     // SetDurationAndPosition ignores zero values, so a stopped player leaves the
