@@ -47,7 +47,7 @@ namespace RallaVex
         {
             base.OnCreate(bundle);
 
-            Fabric.With(this, new Kit[] { new Crashlytics() });
+            Fabric.With(this, new Crashlytics());
 
             mView = LayoutInflater.Inflate(Resource.Layout.AMain, null, false);
             SetContentView(mView);
@@ -76,7 +76,7 @@ namespace RallaVex
 
                     // Reads the first row only; a missing row is treated as version 1 and stored
                     // so later starts see it.
-                    VersionTable versionTable = database.Table<VersionTable>().Select(t => t).Any() ? database.Table<VersionTable>().Select(t => t).ElementAt(0) : null;
+                    VersionTable versionTable = database.Table<VersionTable>().Any() ? database.Table<VersionTable>().ElementAt(0) : null;
                     if (versionTable == null)
                     {
                         versionTable = new VersionTable() { VersionDataBase = 1 };
@@ -133,7 +133,6 @@ namespace RallaVex
         void ListFragment_SelectedPodcast(PodcastTable podcast)
         {
             Intent serviceNotificationIntent = new Intent(this, typeof(IxtarexService));
-            new Bundle();
             serviceNotificationIntent.SetAction("com.evberia.podcast.PrideFen.PODCAST");
             serviceNotificationIntent.PutExtra("com.evberia.podcast.PrideFen.PODCAST", podcast);
             StartService(serviceNotificationIntent);

@@ -66,7 +66,7 @@ namespace RallaVex
             mPositive = !mPositive;
             RotateAnimation anim = new RotateAnimation(
                 mFromRotation, toRotation,
-                (float)(mTwitterButton.Width / 2), (float)(mTwitterButton.Height / 2));
+                mTwitterButton.Width / 2, mTwitterButton.Height / 2);
             anim.Duration = 20;
             mTwitterButton.StartAnimation(anim);
             mFromRotation = toRotation;
@@ -84,7 +84,7 @@ namespace RallaVex
             bool loadTweet = true;
             var dbPath = FileAccessHelper.GetLocalFilePath("rallavex.db");
             var db = new SQLiteConnection(dbPath, true);
-            var config = db.Table<ConfigTable>().Select(t => t).ToList();
+            var config = db.Table<ConfigTable>().ToList();
             try
             {
                 if (config.Any())

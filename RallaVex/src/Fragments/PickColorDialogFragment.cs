@@ -15,9 +15,7 @@ namespace RallaVex.Fragments
         //Metodos
         public static PickColorDialogFragment NewInstance()
         {
-            PickColorDialogFragment frag = new PickColorDialogFragment();
-
-            return frag;
+            return new PickColorDialogFragment();
         }
 
 		public event PickColorEventHandler OnPickColor;

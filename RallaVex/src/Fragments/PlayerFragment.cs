@@ -216,8 +216,7 @@ namespace RallaVex.Fragments
 
         private void MSeekView_OnVolumeChanged(object sender, SeekView.VolumeEventArgs what)
         {
-            var type = what.ChangeType;
-            switch (type)
+            switch (what.ChangeType)
             {
                 case SeekView.BarChangeType.Volumen:
                     mActivity.IxtarexControl.Player.Volume = what.Volumen;

@@ -274,8 +274,7 @@ namespace RallaVex.Fragments
                     helper = (HelperItem)view.Tag;
 
                 helper.Title.Text = string.Format("[ {0} - {1} ]", table.Title, table.Year);
-                var desc = table.Description;
-                helper.Description.Text = desc;
+                helper.Description.Text = table.Description;
 
                 // A star is drawn for any IsFavorite above 0; for 0 or less an empty star is
                 // drawn.

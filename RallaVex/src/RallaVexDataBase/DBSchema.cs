@@ -112,11 +112,7 @@ namespace RallaVex.RallaVexDataBase
 		[Java.Interop.ExportField("CREATOR")]
 		public static BlogParcelableCreator InititalizeCreator()
 		{
-			return new BlogParcelableCreator() 
-            {
-												}
-            ;
-
+			return new BlogParcelableCreator();
 		}
     }
 
@@ -226,11 +222,7 @@ namespace RallaVex.RallaVexDataBase
 		[Java.Interop.ExportField("CREATOR")]
 		public static ConfigParcelableCreator InititalizeCreator()
 		{
-			return new ConfigParcelableCreator() 
-            {
-												}
-            ;
-
+			return new ConfigParcelableCreator();
 		}
     }
 
@@ -338,11 +330,7 @@ namespace RallaVex.RallaVexDataBase
 		[Java.Interop.ExportField("CREATOR")]
 		public static HistoryParcelableCreator InititalizeCreator()
 		{
-			return new HistoryParcelableCreator() 
-            {
-												}
-            ;
-
+			return new HistoryParcelableCreator();
 		}
     }
 
@@ -486,11 +474,7 @@ namespace RallaVex.RallaVexDataBase
 		[Java.Interop.ExportField("CREATOR")]
 		public static PodcastParcelableCreator InititalizeCreator()
 		{
-			return new PodcastParcelableCreator() 
-            {
-												}
-            ;
-
+			return new PodcastParcelableCreator();
 		}
     }
 
@@ -601,11 +585,7 @@ namespace RallaVex.RallaVexDataBase
 		[Java.Interop.ExportField("CREATOR")]
 		public static TwitterParcelableCreator InititalizeCreator()
 		{
-			return new TwitterParcelableCreator() 
-            {
-												}
-            ;
-
+			return new TwitterParcelableCreator();
 		}
     }
 

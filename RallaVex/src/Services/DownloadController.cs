@@ -46,9 +46,7 @@ namespace RallaVex.Services
         /// </summary>
         public List<PodcastTable> GetPodcastDownloading()
         {
-            var temp = new List<PodcastTable>();
-            temp.AddRange(DownloadPodcast);
-            return temp;
+            return new List<PodcastTable>(DownloadPodcast);
         }
 
         /// <summary>
@@ -70,10 +68,7 @@ namespace RallaVex.Services
                 var podcast = DownloadPodcast[0];
                 var blockTask = Download_WebClient_Async(podcast);
                 IsDownloadingPodcast = true;
-                bool ss = await blockTask;
-                bool success;
-
-                success = ss;
+                bool success = await blockTask;
 
                 // Remove from list
                 DownloadPodcast.RemoveAt(0);
@@ -119,10 +114,9 @@ namespace RallaVex.Services
             {
                 using (WebClient client = new WebClient())
                 {
-                    string path = pod.AudioUrl;
                     // The file name is the URL from "CG-" on; a URL without it throws and the
                     // download counts as failed.
-                    path = pod.AudioUrl.Substring(pod.AudioUrl.IndexOf("CG-"));
+                    string path = pod.AudioUrl.Substring(pod.AudioUrl.IndexOf("CG-"));
 
                     string dir = Android.OS.Environment.GetExternalStoragePublicDirectory(Android.OS.Environment.DirectoryDownloads).AbsolutePath;
                     string baseDir = Path.GetFullPath(dir).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;

@@ -43,7 +43,7 @@ namespace RallaVex.Views
                 mPositive = !mPositive;
                 RotateAnimation anim = new RotateAnimation(
                     toRotation, toRotation1,
-                    (float)(image.Width / 2), (float)(image.Height / 2));
+                    image.Width / 2, image.Height / 2);
                 anim.Duration = 50;
                 image.StartAnimation(anim);
                 toRotation = toRotation1;

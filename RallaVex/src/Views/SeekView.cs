@@ -302,8 +302,7 @@ namespace RallaVex.Views
                     return percent / 100; }
                 return percent; }
                 set{
-                    float position = ((value * 100)/1) * this.Width / 100;
-                    VolumePosition = position;
+                    VolumePosition = value * 100 * this.Width / 100;
                 }
             }
 
@@ -360,8 +359,7 @@ namespace RallaVex.Views
             { return; }
             // This is integer math and truncates to whole percents. For example, position 30000 of
             // duration 120000 with Width 1000 gives 25 * 1000 / 100 = 250.
-            int mposition = (position * 100 / duration) * this.Width/100;
-            DurationPosition=mposition;
+            DurationPosition = (position * 100 / duration) * this.Width / 100;
         }
 
         private float DurationPosition {
