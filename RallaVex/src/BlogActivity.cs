@@ -36,7 +36,7 @@ namespace RallaVex
             mClockView = mView.FindViewById<Button>(Resource.Id.clockbutton);
             mListview = mView.FindViewById<ListView>(Resource.Id.listview);
             mClockView.Click += MClockView_Click;
-            mAnimation = RunAnima;
+            mAnimation = RunAnimation;
             // The first load runs after layout so the clock button has a measured size when the
             // rotation pivot is computed.
             mView.Post(() => MClockView_Click(null, EventArgs.Empty));
@@ -52,15 +52,15 @@ namespace RallaVex
             {
                 var db = new SQLiteConnection(FileAccessHelper.GetLocalFilePath("rallavex.db"), true);
                 AnimateClock = true;
-                // Must come after AnimateClock is set to true, since RunAnima returns at once
+                // Must come after AnimateClock is set to true, since RunAnimation returns at once
                 // while the flag is false.
                 mAnimation();
                 mClockView.SetBackgroundResource(Resource.Drawable.clock);
                 // The query is lazy: every Count and ElementAt call in the adapter runs a fresh
                 // database query.
                 TableQuery<RallaVexDataBase.BlogTable> query = db.Table<RallaVexDataBase.BlogTable> ();
-                PodcastRSSAdapter adapter =new PodcastRSSAdapter(){
-                    PodcastList = query,
+                BlogAdapter adapter =new BlogAdapter(){
+                    BlogList = query,
                     Context = this
                 };
                 mListview.Adapter = adapter;
@@ -70,7 +70,7 @@ namespace RallaVex
             }
         }
 
-        private void RunAnima()
+        private void RunAnimation()
         {
             if (!AnimateClock)
             {
@@ -92,9 +92,9 @@ namespace RallaVex
             };
         }
 
-        class PodcastRSSAdapter : BaseAdapter
+        class BlogAdapter : BaseAdapter
         {
-            public TableQuery<RallaVexDataBase.BlogTable> PodcastList { get; set; }
+            public TableQuery<RallaVexDataBase.BlogTable> BlogList { get; set; }
 
             public Activity Context { get; set; }
 
@@ -105,13 +105,13 @@ namespace RallaVex
             {
                 get
                 {
-                    return PodcastList.Count();
+                    return BlogList.Count();
                 }
             }
 
             public override Java.Lang.Object GetItem(int position)
             {
-                return PodcastList.ElementAt(position);
+                return BlogList.ElementAt(position);
             }
 
             public override long GetItemId(int position)
@@ -123,7 +123,7 @@ namespace RallaVex
             {
                 // Each row fetches its item by position with a separate query, so cost grows with
                 // the size of the table.
-                RallaVexDataBase.BlogTable item = PodcastList.ElementAt(position);
+                RallaVexDataBase.BlogTable item = BlogList.ElementAt(position);
                 HelperItem helper;
                 if (view == null)
                 {

@@ -50,12 +50,12 @@ namespace RallaVex
                 return;
             }
             List<RallaVexDataBase.PodcastTable> list = IxtarexControl.Downloader.GetPodcastDownloading();
-            DList dl = new DList();
-            dl.Podlist = list;
-            dl.Context = this;
-            dl.Inflate = LayoutInflater;
-            dl.Remove = RemovePodcast;
-            mList.Adapter = dl;
+            DownloadAdapter adapter = new DownloadAdapter();
+            adapter.PodcastList = list;
+            adapter.Context = this;
+            adapter.Inflater = LayoutInflater;
+            adapter.Remove = RemovePodcast;
+            mList.Adapter = adapter;
         }
 
         protected override void OnDestroy()
@@ -95,35 +95,35 @@ namespace RallaVex
             CheckList();
         }
 
-        class DList : BaseAdapter
+        class DownloadAdapter : BaseAdapter
         {
             public Action<int> Remove;
-            public List<RallaVexDataBase.PodcastTable> Podlist { get; set; }
+            public List<RallaVexDataBase.PodcastTable> PodcastList { get; set; }
 
             public Activity Context { get; set; }
 
-            public LayoutInflater Inflate { get; set; }
+            public LayoutInflater Inflater { get; set; }
 
            
-            public override int Count => Podlist.Count;
+            public override int Count => PodcastList.Count;
             public override Java.Lang.Object GetItem(int position)
             {
-                return Podlist[position];
+                return PodcastList[position];
             }
             public override long GetItemId(int position)
             {
                 // Uses the podcast's Id instead of its position, so the Id stays with the same
                 // podcast when the rows shift.
-                return Podlist[position].Id;
+                return PodcastList[position].Id;
             }
 
             public override View GetView(int pos, View view, ViewGroup parent)
             {
-                var current = Podlist[pos];
+                var current = PodcastList[pos];
                 Helper h;
                 if (view==null)
                 {
-                    view = Inflate.Inflate(Resource.Layout.download_list_item_view, parent, false);
+                    view = Inflater.Inflate(Resource.Layout.download_list_item_view, parent, false);
                     h = new Helper();
                     h.Text = view.FindViewById<TextView>(Resource.Id.text);
                     h.Title = view.FindViewById<TextView>(Resource.Id.title);

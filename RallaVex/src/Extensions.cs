@@ -12,10 +12,10 @@ namespace RallaVex
         /// Runs the action on every element. It overloads the name All, so a lambda with no return
         /// value picks this and not the LINQ test.
         /// </summary>
-        public static void All<TSource>(this IEnumerable<TSource> source, Action<TSource> predicate)
+        public static void All<TSource>(this IEnumerable<TSource> source, Action<TSource> action)
         {
             foreach (var element in source)
-                predicate(element);
+                action(element);
         }
     }
 }

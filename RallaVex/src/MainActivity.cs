@@ -28,7 +28,7 @@ namespace RallaVex
         /// <summary>
         /// Created lazily on first access and then reused, so every caller shares one instance.
         /// </summary>
-        internal PodcastListFragment PodcasListFragment => mFPodcastList = mFPodcastList == null ? new PodcastListFragment() : mFPodcastList;
+        internal PodcastListFragment PodcastListFragment => mFPodcastList = mFPodcastList == null ? new PodcastListFragment() : mFPodcastList;
 
         PlayerFragment mFPlayer;
         internal PlayerFragment PlayerFragment => mFPlayer = mFPlayer == null ? new PlayerFragment() : mFPlayer;
@@ -109,7 +109,7 @@ namespace RallaVex
                 var t = FragmentManager.BeginTransaction();
                 // All three fragments share one container and stack in this order, the player
                 // added last.
-                t.Add(Resource.Id.AMain_PodcastList, PodcasListFragment, "PodcastFragment")
+                t.Add(Resource.Id.AMain_PodcastList, PodcastListFragment, "PodcastFragment")
                      .Add(Resource.Id.AMain_PodcastList, MenuFragment, "MenuFragment")
                      .Add(Resource.Id.AMain_PodcastList, PlayerFragment, "PlayerFragment");
                 t.Commit();
@@ -119,7 +119,7 @@ namespace RallaVex
 
             // Subscribed after the transaction commits, so a podcast picked before this point is
             // not forwarded to the service.
-            PodcasListFragment.SelectedPodcast += ListFragment_SelectedPodcast;
+            PodcastListFragment.SelectedPodcast += ListFragment_SelectedPodcast;
         }
 
         protected override void OnStart()

@@ -42,7 +42,7 @@ namespace RallaVex
             mListView = mView.FindViewById<ListView>(Resource.Id.tweet_list);
             mTwitterButton = mView.FindViewById<Button>(Resource.Id.twitter_button);
             mTwitterButton.Click += MTwitterButton_Click;
-            mAnimation = RunAnima;
+            mAnimation = RunAnimation;
 
             // Posting defers the first load until after layout, so the button has a width and
             // height for its rotation pivot.
@@ -54,7 +54,7 @@ namespace RallaVex
 
         private void MTwitterButton_Click(object sender, EventArgs e) => GetTweets();
 
-        void RunAnima()
+        void RunAnimation()
         {
             // The wobble chain stops once this flag is false; it is checked on each step, so
             // clearing it ends the loop after the current 20 ms step.
@@ -77,8 +77,8 @@ namespace RallaVex
 
         private async void GetTweets()
         {
-            // The flag is set before the wobble starts, since RunAnima returns at once while it is
-            // false.
+            // The flag is set before the wobble starts, since RunAnimation returns at once while
+            // it is false.
             AnimateClock = true;
             mAnimation();
             bool loadTweet = true;
@@ -167,10 +167,10 @@ namespace RallaVex
             // Only status posts from the one named account are requested. The query reads the
             // network when it is listed, so that runs off the main thread.
             return await Task.Run(() =>
-               (from twitts in twitterCtx.Status
-                where twitts.Type == LinqToTwitter.StatusType.User
-                && twitts.ScreenName == "rallavex"
-                select new TweetItem { ScreenName = twitts.ScreenName, Title = twitts.Text, StatusID = twitts.StatusID })
+               (from tweet in twitterCtx.Status
+                where tweet.Type == LinqToTwitter.StatusType.User
+                && tweet.ScreenName == "rallavex"
+                select new TweetItem { ScreenName = tweet.ScreenName, Title = tweet.Text, StatusID = tweet.StatusID })
                 .ToList());
         }
 

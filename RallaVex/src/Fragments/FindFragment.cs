@@ -83,7 +83,7 @@ namespace RallaVex.Fragments
 		{
 			Context mContext = null;
 			public string[] mArray{ get; set; }
-			LayoutInflater Inflayer { get; set; }
+			LayoutInflater Inflater { get; set; }
 
 			class SagaHelper : Java.Lang.Object
 			{
@@ -94,7 +94,7 @@ namespace RallaVex.Fragments
 			public SagasAdapter(Context context)
 			{
 				mContext = context;
-				Inflayer = LayoutInflater.FromContext (context);
+				Inflater = LayoutInflater.FromContext (context);
 				mArray = context.Resources.GetStringArray (Resource.Array.sagaNombre);
 
 			}
@@ -119,7 +119,7 @@ namespace RallaVex.Fragments
 
 				if (v == null) 
 				{
-					v = Inflayer.Inflate (Resource.Layout.SagaListItemLayout, parent, false);
+					v = Inflater.Inflate (Resource.Layout.SagaListItemLayout, parent, false);
 					helper = new SagaHelper ();
 
 					helper.Title = v.FindViewById<TextView> (Resource.Id.tagView);
@@ -181,9 +181,9 @@ namespace RallaVex.Fragments
 			{
 				// The stored default year comes from the first matching row, which equals the year
 				// just selected.
-				mPref.DefaulYear = items.ElementAt(0).Year;
+				mPref.DefaultYear = items.ElementAt(0).Year;
 				
-				ma.PodcasListFragment.SetPodcastList (items);
+				ma.PodcastListFragment.SetPodcastList (items);
 
 				// Going back closes this search fragment, which was added to the back stack, and
 				// shows the refreshed list.
@@ -212,7 +212,7 @@ namespace RallaVex.Fragments
 
 			if(items.Any())
 			{
-				ma.PodcasListFragment.SetPodcastList (items);
+				ma.PodcastListFragment.SetPodcastList (items);
 
 				ma.OnBackPressed ();
 			}
@@ -246,7 +246,7 @@ namespace RallaVex.Fragments
 
 			if(items.Any())
 			{
-				ma.PodcasListFragment.SetPodcastList (items);
+				ma.PodcastListFragment.SetPodcastList (items);
 				
 				ma.OnBackPressed();
 			}

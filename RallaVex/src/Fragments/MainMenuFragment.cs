@@ -258,12 +258,12 @@ namespace RallaVex.Fragments
 		void mButtonSearch_OnClick (object sender, EventArgs e)
 		{
 			CloseMenu ();
-			MainActivity mmactivity = Activity as MainActivity;
+			MainActivity activity = Activity as MainActivity;
 			Fragment newFragment = new FindFragment();
 
 			// It is added to the back stack so that the back button, or OnBackPressed after a
 			// search, removes FindFragment again.
-			mmactivity.FragmentManager.BeginTransaction ()
+			activity.FragmentManager.BeginTransaction ()
 				.Add (Resource.Id.FragmentContainer, newFragment, "Find").AddToBackStack("Find")
 				.Commit ();
 		}

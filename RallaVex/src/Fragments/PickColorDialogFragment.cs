@@ -47,18 +47,18 @@ namespace RallaVex.Fragments
 			mAceptar = mView.FindViewById<Button> (Resource.Id.pickerAceptarButton);
 
 			Button mCancelar = mView.FindViewById<Button> (Resource.Id.pickerCancelarButton);
-			mCancelar.Click += PickColorDialogFragment_Click1;
+			mCancelar.Click += mCancelar_Click;
 
             return mView;
         }
 
-		void PickColorDialogFragment_Click1 (object sender, EventArgs e)
+		void mCancelar_Click (object sender, EventArgs e)
 		{
 			// Cancel closes the dialog without raising OnPickColor.
 			Dismiss ();
 		}
 
-        private void PickColorDialogFragment_Click(object sender, EventArgs e)
+        private void mAceptar_Click(object sender, EventArgs e)
         {
             // Accepting reports the last colour touched; with no touch yet, ColorSelected is 0.
             // The dialog stays open unless the handler closes it.
@@ -71,7 +71,7 @@ namespace RallaVex.Fragments
             base.OnActivityCreated(savedInstanceState);
 
             mColorPickerImage.Touch += mColorPickerImage_Touch;
-            mAceptar.Click += PickColorDialogFragment_Click;
+            mAceptar.Click += mAceptar_Click;
         }
 
         private void mColorPickerImage_Touch(object sender, View.TouchEventArgs e)

@@ -199,7 +199,7 @@ namespace RallaVex.Fragments
             SQLiteConnection db = new SQLiteConnection(FileAccessHelper.GetLocalFilePath("rallavex.db"), true);
             // Only episodes whose Year equals the preferred year are shown, and newly inserted
             // rows appear only if they have that year.
-            var list = db.Table<RallaVexDataBase.PodcastTable>().Where(s => s.Year.Equals(mPref.DefaulYear));
+            var list = db.Table<RallaVexDataBase.PodcastTable>().Where(s => s.Year.Equals(mPref.DefaultYear));
 
             SetPodcastList(list);
 

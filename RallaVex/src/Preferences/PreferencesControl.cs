@@ -12,7 +12,7 @@ namespace RallaVex.Preferences
         ISharedPreferences mSPref;
         Context mContext;
 
-        const string cDeafultYear = "cDeafultYear";
+        const string cDefaultYear = "cDeafultYear";
 
         const string cPositionSeekBarColor = "cPositionSeekBarColor";
         const string cPositionSeekBarBackgroundColor = "cPositionSeekBarBackgroundColor";
@@ -28,18 +28,18 @@ namespace RallaVex.Preferences
             mContext = context;
         }
 
-        public int DefaulYear
+        public int DefaultYear
         {
             get
             {
                 // Falls back to 2005 when no year has been stored.
-                return mSPref.GetInt(cDeafultYear, 2005);
+                return mSPref.GetInt(cDefaultYear, 2005);
             }
 
             set
             {
                 ISharedPreferencesEditor mp = mSPref.Edit();
-                mp.PutInt(cDeafultYear, value);
+                mp.PutInt(cDefaultYear, value);
                 mp.Commit();
             }
         }

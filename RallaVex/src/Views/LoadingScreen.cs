@@ -28,10 +28,10 @@ namespace RallaVex.Views
 
             // The dialog is shown before the animation starts, so the image can be measured for
             // its pivot.
-            var dialigo = alert.Show();
+            var dialog = alert.Show();
 
             var mPositive = false;
-            var toRotation = 0f;
+            var fromRotation = 0f;
             Action mAnimation= null;
             // The lambda calls itself from AnimationEnd, so it must be assigned after its
             // declaration; the rocking only stops when the view goes away.
@@ -39,19 +39,19 @@ namespace RallaVex.Views
             {
                 // The image rocks between 10 and -10 degrees in 50 ms steps, each starting from
                 // the previous end angle.
-                var toRotation1 = mPositive ? 10 : -10;
+                var toRotation = mPositive ? 10 : -10;
                 mPositive = !mPositive;
                 RotateAnimation anim = new RotateAnimation(
-                    toRotation, toRotation1,
+                    fromRotation, toRotation,
                     image.Width / 2, image.Height / 2);
                 anim.Duration = 50;
                 image.StartAnimation(anim);
-                toRotation = toRotation1;
+                fromRotation = toRotation;
                 anim.AnimationEnd += (s, e) => mAnimation();
             };
             mAnimation();
 
-            return dialigo;
+            return dialog;
         }
     }
 }

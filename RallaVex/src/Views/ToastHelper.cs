@@ -9,17 +9,17 @@ namespace RallaVex.Views
     /// </summary>
     internal static class ToastHelper
     {
-        public static Toast Make(Context context, int textid, int iconid, ToastLength lenght)
+        public static Toast Make(Context context, int textid, int iconid, ToastLength length)
         {
             var text = context.GetString(textid);
-            return Make(context, text, iconid, lenght);
+            return Make(context, text, iconid, length);
         }
 
-        public static Toast Make(Context context, string text, int iconid, ToastLength lenght)
+        public static Toast Make(Context context, string text, int iconid, ToastLength length)
         {
             // MakeText is used only to get a toast with the given duration, because its default
             // view is replaced below.
-            var toast = Toast.MakeText(context, text, lenght);
+            var toast = Toast.MakeText(context, text, length);
             var newView = LayoutInflater.From(context).Inflate(Resource.Layout.view_toast, null);
             newView.FindViewById<TextView>(Resource.Id.txvToastMessage).Text = text;
             newView.FindViewById<ImageView>(Resource.Id.imvToastIcon).SetImageResource(iconid);
