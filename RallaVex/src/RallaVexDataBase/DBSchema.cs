@@ -110,7 +110,7 @@ namespace RallaVex.RallaVexDataBase
 		/// object from a parcel.
 		/// </summary>
 		[Java.Interop.ExportField("CREATOR")]
-		public static BlogParcelableCreator InititalizeCreator()
+		public static BlogParcelableCreator InitializeCreator()
 		{
 			return new BlogParcelableCreator();
 		}
@@ -220,7 +220,7 @@ namespace RallaVex.RallaVexDataBase
 		}
 
 		[Java.Interop.ExportField("CREATOR")]
-		public static ConfigParcelableCreator InititalizeCreator()
+		public static ConfigParcelableCreator InitializeCreator()
 		{
 			return new ConfigParcelableCreator();
 		}
@@ -328,7 +328,7 @@ namespace RallaVex.RallaVexDataBase
 		}
 
 		[Java.Interop.ExportField("CREATOR")]
-		public static HistoryParcelableCreator InititalizeCreator()
+		public static HistoryParcelableCreator InitializeCreator()
 		{
 			return new HistoryParcelableCreator();
 		}
@@ -472,7 +472,7 @@ namespace RallaVex.RallaVexDataBase
 		}
 
 		[Java.Interop.ExportField("CREATOR")]
-		public static PodcastParcelableCreator InititalizeCreator()
+		public static PodcastParcelableCreator InitializeCreator()
 		{
 			return new PodcastParcelableCreator();
 		}
@@ -583,7 +583,7 @@ namespace RallaVex.RallaVexDataBase
 		}
 
 		[Java.Interop.ExportField("CREATOR")]
-		public static TwitterParcelableCreator InititalizeCreator()
+		public static TwitterParcelableCreator InitializeCreator()
 		{
 			return new TwitterParcelableCreator();
 		}

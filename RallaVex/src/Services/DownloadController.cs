@@ -20,7 +20,7 @@ namespace RallaVex.Services
         private List<PodcastTable> DownloadPodcast { get; set; } = new List<PodcastTable>();
         private List<bool> DownloadPodcastSuccess { get; set; } = new List<bool>();
 
-        private bool Download_WhileLoop_Already_Running { get; set; }
+        private bool IsDownloadLoopRunning { get; set; }
 
         /// <summary>
         /// Refuses to remove the head while it is downloading; returns true only when an item was
@@ -55,12 +55,12 @@ namespace RallaVex.Services
         /// </summary>
         public async void StartDownloadAsync()
         {
-            if (Download_WhileLoop_Already_Running || DownloadPodcast.Count < 1)
+            if (IsDownloadLoopRunning || DownloadPodcast.Count < 1)
             {
                 return;
             }
 
-            Download_WhileLoop_Already_Running = true;
+            IsDownloadLoopRunning = true;
             // Checked between files, so clearing IsAllowedToDownload stops after the current
             // download, not during it.
             while (DownloadPodcast.Count > 0 && IsAllowedToDownload)
@@ -77,7 +77,7 @@ namespace RallaVex.Services
                 IsDownloadingPodcast = false;
             }
 
-            Download_WhileLoop_Already_Running = false;
+            IsDownloadLoopRunning = false;
         }
 
         /// <summary>

@@ -32,7 +32,7 @@ namespace RallaVex.Services
             }
         }
 
-        public IxtarexService GetDemoService()
+        public IxtarexService GetService()
         {
             return mService;
         }

@@ -29,17 +29,17 @@ namespace RallaVex.Services
         IWindowManager mIWindowManager = null;
 
         Display mDisplay = null;
-        LayoutInflater mInflayer = null;
+        LayoutInflater mInflater = null;
         Point mSize= new Point();
 
         Random mRandom = new Random(DateTime.Now.Millisecond);
 
-        PlayCommandHead.BoobleContainer mHeadContainer = null;
+        PlayCommandHead.BubbleContainer mHeadContainer = null;
 
         string HomeAppName { get; set; }
-        private class BoobleContainer : Java.Lang.Object
+        private class BubbleContainer : Java.Lang.Object
         {
-            public View BoobleView { get; set; }
+            public View BubbleView { get; set; }
             public WindowManagerLayoutParams Parameters { get; set; }
         }
 
@@ -51,8 +51,8 @@ namespace RallaVex.Services
             mDisplay = mIWindowManager.DefaultDisplay;
             mSize = new Point();
             mDisplay.GetSize(mSize);
-            mInflayer = LayoutInflater.From(service);
-            GetHOMEprocessName();
+            mInflater = LayoutInflater.From(service);
+            GetHomeProcessName();
         }
 
         public void Show()
@@ -65,28 +65,28 @@ namespace RallaVex.Services
         }
         private void GenerateButton()
         {
-            View booblehead = mInflayer.Inflate(Resource.Layout.view_playstop_head, null);
-            ImageButton btnplaypause=booblehead.FindViewById<ImageButton>(Resource.Id.HeadBtnPlayStop);
-            WindowManagerLayoutParams paramas = new WindowManagerLayoutParams(
+            View bubblehead = mInflater.Inflate(Resource.Layout.view_playstop_head, null);
+            ImageButton btnplaypause=bubblehead.FindViewById<ImageButton>(Resource.Id.HeadBtnPlayStop);
+            WindowManagerLayoutParams layoutParams = new WindowManagerLayoutParams(
     ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent, Android.Views.WindowManagerTypes.Phone, Android.Views.WindowManagerFlags.NotFocusable, Android.Graphics.Format.Transparent);
-            paramas.X = 0; paramas.Y = 0;
+            layoutParams.X = 0; layoutParams.Y = 0;
             // Left|Top gravity makes X and Y absolute screen offsets, which the drag math depends
             // on.
-            paramas.Gravity = Android.Views.GravityFlags.Left | Android.Views.GravityFlags.Top;
-            mIWindowManager.AddView(booblehead, paramas);
+            layoutParams.Gravity = Android.Views.GravityFlags.Left | Android.Views.GravityFlags.Top;
+            mIWindowManager.AddView(bubblehead, layoutParams);
 
             float initialX = 0, initialY = 0, initialTouchX = 0, initialTouchY = 0;
             bool isdown = false, ismove = false;
-            // The drag handling reads paramas and the captured locals. Those locals are shared
-            // between events of the same gesture.
+            // The drag handling reads layoutParams and the captured locals. Those locals are
+            // shared between events of the same gesture.
             btnplaypause.Touch += delegate (object s1, View.TouchEventArgs e1) {
                 switch (e1.Event.Action)
                 {
                     case MotionEventActions.Down:
                         {
                             // remember the initial position.
-                            initialX = paramas.X;
-                            initialY = paramas.Y;
+                            initialX = layoutParams.X;
+                            initialY = layoutParams.Y;
 
                             // get the touch location
                             initialTouchX = e1.Event.RawX;
@@ -113,35 +113,35 @@ namespace RallaVex.Services
                                 // The new position is the start position plus the raw finger
                                 // delta. Using raw screen coordinates keeps this stable while the
                                 // window itself moves.
-                                paramas.X = (int)initialX + (int)(e1.Event.RawX - initialTouchX);
-                                paramas.Y = (int)initialY + (int)(e1.Event.RawY - initialTouchY);
-                                mIWindowManager.UpdateViewLayout(booblehead, paramas);
+                                layoutParams.X = (int)initialX + (int)(e1.Event.RawX - initialTouchX);
+                                layoutParams.Y = (int)initialY + (int)(e1.Event.RawY - initialTouchY);
+                                mIWindowManager.UpdateViewLayout(bubblehead, layoutParams);
                             }
                             break;
                         }
                 }
             };
-            mHeadContainer = new BoobleContainer();
-            mHeadContainer.BoobleView = booblehead;
-            mHeadContainer.Parameters = paramas;
+            mHeadContainer = new BubbleContainer();
+            mHeadContainer.BubbleView = bubblehead;
+            mHeadContainer.Parameters = layoutParams;
             // The tag keeps the container reachable from the view.
-            mHeadContainer.BoobleView.Tag = mHeadContainer;
+            mHeadContainer.BubbleView.Tag = mHeadContainer;
         }
-        private void GetHOMEprocessName()
+        private void GetHomeProcessName()
         {
-            IList<ResolveInfo> appList_local = null;
-            IList<ActivityManager.RunningAppProcessInfo> runningAppProcesses_local = null;
+            IList<ResolveInfo> appList = null;
+            IList<ActivityManager.RunningAppProcessInfo> runningAppProcesses = null;
             ResolveInfo HomeResolve = null;
             ActivityManager.RunningAppProcessInfo HomeApps = null;
             Intent homeIntent = new Intent(Intent.ActionMain, null);
             homeIntent.AddCategory(Intent.CategoryHome);
-            appList_local = ServiceController.PackageManager.QueryIntentActivities(homeIntent, 0);
-            runningAppProcesses_local = ServiceController.GetSystemService(Context.ActivityService).JavaCast<ActivityManager>().RunningAppProcesses;
-            if (appList_local != null && runningAppProcesses_local != null)
+            appList = ServiceController.PackageManager.QueryIntentActivities(homeIntent, 0);
+            runningAppProcesses = ServiceController.GetSystemService(Context.ActivityService).JavaCast<ActivityManager>().RunningAppProcesses;
+            if (appList != null && runningAppProcesses != null)
             {
-                foreach (ResolveInfo info in appList_local)
+                foreach (ResolveInfo info in appList)
                 {
-                    foreach (ActivityManager.RunningAppProcessInfo appprocess in runningAppProcesses_local)
+                    foreach (ActivityManager.RunningAppProcessInfo appprocess in runningAppProcesses)
                     {
                         // The home app is the launcher whose task affinity matches a running
                         // process name. The first match wins.
@@ -161,12 +161,12 @@ namespace RallaVex.Services
 
         public void Dispose()
         {
-            if (mHeadContainer != null && mHeadContainer.BoobleView != null)
+            if (mHeadContainer != null && mHeadContainer.BubbleView != null)
             {
                 // The view is removed from the window manager before being disposed, and the field
                 // is cleared so Show can add a new button.
-                mIWindowManager.RemoveView(mHeadContainer.BoobleView);
-                mHeadContainer.BoobleView.Dispose();
+                mIWindowManager.RemoveView(mHeadContainer.BubbleView);
+                mHeadContainer.BubbleView.Dispose();
                 mHeadContainer = null;
             }
         }

@@ -159,7 +159,7 @@ namespace RallaVex.Services
             else if(mMediaPlayer != null && !mMediaPlayer.IsPlaying)
             {
                 mMediaPlayer.Start();
-                AquireWifiLock();
+                AcquireWifiLock();
             }
         }
 
@@ -189,7 +189,7 @@ namespace RallaVex.Services
             {
                 mMediaPlayer.SetVolume(mVolume, mVolume);
                 PlayPause();
-                AquireWifiLock();
+                AcquireWifiLock();
             };
 
             // Any playback error tears the player down entirely rather than retrying.
@@ -219,7 +219,7 @@ namespace RallaVex.Services
             mMediaPlayer.PrepareAsync();
         }
 
-        private void AquireWifiLock()
+        private void AcquireWifiLock()
         {
             if (mWifiLock == null)
             {

@@ -139,8 +139,8 @@ namespace RallaVex.Services
                 {
                     // If "CG-E" is absent LastIndexOf gives -1 and Substring throws, which the
                     // catch turns into a skipped item.
-                    int ii = e.Podcast.LastIndexOf("CG-E");
-                    string[] podcastName = e.Podcast.Substring(ii, e.Podcast.Length - ii).Split(new char[] { '-' });
+                    int index = e.Podcast.LastIndexOf("CG-E");
+                    string[] podcastName = e.Podcast.Substring(index, e.Podcast.Length - index).Split(new char[] { '-' });
 
                     // The year is the first four characters of the last dash-separated piece, e.g.
                     // "CG-E12-2016x.mp3" splits to ["CG","E12","2016x.mp3"] and gives 2016.
@@ -151,16 +151,16 @@ namespace RallaVex.Services
                     string title = podcastName[0] + podcastName[1].Substring(1, podcastName[1].Length - 1);
                     // The description is the text after the first hyphen or en dash in the item
                     // title; a title with neither throws and skips the item.
-                    string desctiption = e.Title.Split(new char[] { '-', '–' })[1].Trim();
+                    string description = e.Title.Split(new char[] { '-', '–' })[1].Trim();
 
-                    PodcastTable t = new PodcastTable() { AudioUrl = e.Podcast, Description = desctiption, Title = title, Year = int.Parse(year) };
+                    PodcastTable t = new PodcastTable() { AudioUrl = e.Podcast, Description = description, Title = title, Year = int.Parse(year) };
 
                     // Inserting at the front reverses feed order in the result.
                     tables.Insert(0, t);
                 }
-                catch(Exception errr)
+                catch(Exception err)
                 {
-                    Android.Util.Log.Debug("PODCAST LIST SER ", errr.Message);
+                    Android.Util.Log.Debug("PODCAST LIST SER ", err.Message);
                 }
             });
 
