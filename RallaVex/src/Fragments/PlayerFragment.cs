@@ -226,7 +226,7 @@ namespace RallaVex.Fragments
                     // Duration 180000 at 25 percent gives 180000 * 25 / 100 = 45000. It multiplies
                     // before dividing so integer division doesn't truncate the percentage to zero.
                     // The product must fit in an int.
-                    int pos = mActivity.IxtarexControl.Player.Duration * what.PositionPorcentage / 100;
+                    int pos = mActivity.IxtarexControl.Player.Duration * what.PositionPercentage / 100;
                     mActivity.IxtarexControl.Player.Seek(pos);
                     break;
             }
@@ -312,11 +312,11 @@ namespace RallaVex.Fragments
         {
             // The seek view takes 85% of the fragment width and 50% of its height. For example, a
             // 1000 x 1600 view gives 850 x 800.
-            int seekcenterlayout = mView.Width * 85 / 100;
-            int seekcenterlayoutH = mView.Height * 50 / 100;
+            int seekWidth = mView.Width * 85 / 100;
+            int seekHeight = mView.Height * 50 / 100;
             ViewGroup.LayoutParams lp = mSeekView.LayoutParameters;
-            lp.Width = seekcenterlayout;
-            lp.Height = seekcenterlayoutH;
+            lp.Width = seekWidth;
+            lp.Height = seekHeight;
             mSeekView.LayoutParameters = lp;
         }
 

@@ -40,13 +40,13 @@ namespace RallaVex.Views
         /// Bar position in pixels when the finger went down. Each Move adds or subtracts the drag
         /// distance from this value, not from the previous Move.
         /// </summary>
-        float temporal_c = 0.0f;
-        float start_t = 0.0f;
-        RectF mRectagle_9x8 = new RectF(10, 10, 10, 10);
-        RectF mRectagle_7x7 = new RectF(10, 10, 10, 10);
+        float start_position = 0.0f;
+        float start_x = 0.0f;
+        RectF mRectangle_9x8 = new RectF(10, 10, 10, 10);
+        RectF mRectangle_7x7 = new RectF(10, 10, 10, 10);
         private PreferencesControl mPreferences = null;
-        Android.Graphics.Path mPath_n210xn210 = new Android.Graphics.Path();
-        Android.Graphics.Path mPath_p180xp180 = new Android.Graphics.Path();
+        Android.Graphics.Path mPath_Volume_Track = new Android.Graphics.Path();
+        Android.Graphics.Path mPath_Duration_Track = new Android.Graphics.Path();
         Android.Graphics.Path mPath_Volume_SeekBar = new Android.Graphics.Path();
         Android.Graphics.Path mPath_Podcast_TEXT = new Android.Graphics.Path();
         Android.Graphics.Path mPath_BufferDownload = new Android.Graphics.Path();
@@ -54,7 +54,7 @@ namespace RallaVex.Views
 
         private float mVolumePosition=0.0f;private float mTick_Volume=0.0f;
         private PodcastTable mPodcast = null;
-        private float mDureationPosition = 0.0f;private float mTick_DurationPosition=0.0f;
+        private float mDurationPosition = 0.0f;private float mTick_DurationPosition=0.0f;
         Android.Animation.TimeAnimator mAnimationLoop = null;
         long mLastFrameUpdate_Text = 0;
         long mLastFrameUpdate_Invalidate = 0;
@@ -72,11 +72,11 @@ namespace RallaVex.Views
         const int mTextPosTick = 170; const int mTextPosTick_SIZE = 10;
         TextRotationHelper[] mTextRPosition = null;
 
-        String mPodcasText = null;
+        String mPodcastText = null;
         public enum BarChangeType { Volumen = 0, Duration = 1 }
         /// <summary>
-        /// One glyph of a label that slides along mRectagle_9x8. It moves by 1 degree per tick and
-        /// jumps back to ResetTick once it passes EndDeegre.
+        /// One glyph of a label that slides along mRectangle_9x8. It moves by 1 degree per tick and
+        /// jumps back to ResetTick once it passes EndDegree.
         /// </summary>
         private class TextRotationHelper
         {
@@ -85,9 +85,9 @@ namespace RallaVex.Views
             private int Width { get; set; }
             private int Height{ get; set; }
             private Android.Graphics.Path Arc { get; set; }
-            private Android.Graphics.RectF Rectagle { get; set; }
+            private Android.Graphics.RectF Rectangle { get; set; }
             public int ResetTick { get; set; }
-            public int EndDeegre { get; set; }
+            public int EndDegree { get; set; }
             public int VerticalOff { get; set; }
             public string Character = string.Empty;
             private Android.Graphics.Matrix mMatrix;
@@ -96,7 +96,7 @@ namespace RallaVex.Views
                 // The arc is built once from InitialTick. After that, AddTick rotates the same
                 // path instead of rebuilding it.
                 Tick= this.InitialTick=initialtick;
-                this.Width = W; this.Height = H; Rectagle = rect;
+                this.Width = W; this.Height = H; Rectangle = rect;
                 // A 1-degree rotation about the view centre. Applying it once per tick advances
                 // the glyph by one degree.
                 mMatrix = new Android.Graphics.Matrix(); mMatrix.SetRotate(1.0f, W / 2, H / 2);
@@ -107,7 +107,7 @@ namespace RallaVex.Views
                 Android.Graphics.Path path = new Android.Graphics.Path();
                 // Both start angle and sweep equal InitialTick. For example, 174 starts at 174
                 // degrees and sweeps 174 degrees, so each glyph sits at a different start angle.
-                path.AddArc(Rectagle, InitialTick, InitialTick);
+                path.AddArc(Rectangle, InitialTick, InitialTick);
                 return path;
             }
             public void DrawMe(ref Android.Graphics.Canvas can, ref Android.Graphics.Paint paint)
@@ -121,14 +121,14 @@ namespace RallaVex.Views
             public void AddTick(ref TextRotationHelper[] list, int index)
             {
                 Tick++;
-                if (Tick > EndDeegre)
+                if (Tick > EndDegree)
                 {
                     // The replacement starts at ResetTick with a fresh unrotated arc, and its Tick
                     // starts again from ResetTick.
-                    TextRotationHelper h = new TextRotationHelper(ResetTick, Width, Height, Rectagle)
+                    TextRotationHelper h = new TextRotationHelper(ResetTick, Width, Height, Rectangle)
                     {
                         Character = this.Character,
-                        ResetTick = this.ResetTick, EndDeegre = this.EndDeegre,
+                        ResetTick = this.ResetTick, EndDegree = this.EndDegree,
                         VerticalOff = this.VerticalOff};
                     list[index] = h;
                     return;
@@ -142,10 +142,10 @@ namespace RallaVex.Views
         {
             public SeekView.BarChangeType ChangeType { get; private set; }
             public float Volumen { get; private set; }
-            public int PositionPorcentage { get; private set; }
-            public VolumeEventArgs(BarChangeType tpe, float vol, int pos)
+            public int PositionPercentage { get; private set; }
+            public VolumeEventArgs(BarChangeType type, float vol, int pos)
             {
-                this.ChangeType = tpe;this.Volumen = vol;this.PositionPorcentage = pos;
+                this.ChangeType = type;this.Volumen = vol;this.PositionPercentage = pos;
             }
         }
 
@@ -224,69 +224,69 @@ namespace RallaVex.Views
             // Insets are integer percentages of the view size. For example, W=1000 and H=800 give
             // offLeft 90 and offTop 64.
             offLeft = W * 9 / 100; offTop = H * 8 / 100;
-            mRectagle_9x8 = new RectF(offLeft, offTop, W - offLeft, H - offTop);
+            mRectangle_9x8 = new RectF(offLeft, offTop, W - offLeft, H - offTop);
             // The volume track starts at -210 degrees and sweeps 120 degrees counter-clockwise.
             // mPath_Volume_SeekBar uses the same start angle so the filled part overlays the
             // track.
-            mPath_n210xn210.Reset(); mPath_n210xn210.AddArc(mRectagle_9x8, -210.0f, -120); 
+            mPath_Volume_Track.Reset(); mPath_Volume_Track.AddArc(mRectangle_9x8, -210.0f, -120); 
             offLeft = W * 7 / 100; offTop = H * 7 / 100;
-            mRectagle_7x7 = new RectF(offLeft, offTop, W - offLeft, H - offTop);
+            mRectangle_7x7 = new RectF(offLeft, offTop, W - offLeft, H - offTop);
             // The position track is the top half-circle, from 180 to 360 degrees.
-            mPath_p180xp180.Reset(); mPath_p180xp180.AddArc(mRectagle_7x7, 180.0f, 180.0f);
-            // Glyphs are placed 2 degrees apart. With EndDeegre 360 and ResetTick 170, they circle
+            mPath_Duration_Track.Reset(); mPath_Duration_Track.AddArc(mRectangle_7x7, 180.0f, 180.0f);
+            // Glyphs are placed 2 degrees apart. With EndDegree 360 and ResetTick 170, they circle
             // over the position arc.
             mTextRPosition = new TextRotationHelper[] {
-                new TextRotationHelper(172, W, H, mRectagle_9x8)
-                { Character = "¡", ResetTick = mTextPosTick, EndDeegre = 360, VerticalOff = 70},
-                new TextRotationHelper(174, W, H, mRectagle_9x8)
-                { Character = "P", ResetTick = mTextPosTick, EndDeegre = 360, VerticalOff = 70},
-                new TextRotationHelper(176, W, H, mRectagle_9x8)
-                { Character = "O", ResetTick = mTextPosTick, EndDeegre = 360, VerticalOff = 70},
-                new TextRotationHelper(178, W, H, mRectagle_9x8)
-                { Character = "S", ResetTick = mTextPosTick, EndDeegre = 360, VerticalOff = 70},
-                new TextRotationHelper(180, W, H, mRectagle_9x8)
-                { Character = "I", ResetTick = mTextPosTick, EndDeegre = 360, VerticalOff = 70},
-                new TextRotationHelper(182, W, H, mRectagle_9x8)
-                { Character = "C", ResetTick = mTextPosTick, EndDeegre = 360, VerticalOff = 70},
-                new TextRotationHelper(184, W, H, mRectagle_9x8)
-                { Character = "I", ResetTick = mTextPosTick, EndDeegre = 360, VerticalOff = 70},
-                new TextRotationHelper(186, W, H, mRectagle_9x8)
-                { Character = "O", ResetTick = mTextPosTick, EndDeegre = 360, VerticalOff = 70},
-                new TextRotationHelper(188, W, H, mRectagle_9x8)
-                { Character = "N", ResetTick = mTextPosTick, EndDeegre = 360, VerticalOff = 70},
-                new TextRotationHelper(190, W, H, mRectagle_9x8)
-                { Character = "!", ResetTick = mTextPosTick, EndDeegre = 360, VerticalOff = 70}
+                new TextRotationHelper(172, W, H, mRectangle_9x8)
+                { Character = "¡", ResetTick = mTextPosTick, EndDegree = 360, VerticalOff = 70},
+                new TextRotationHelper(174, W, H, mRectangle_9x8)
+                { Character = "P", ResetTick = mTextPosTick, EndDegree = 360, VerticalOff = 70},
+                new TextRotationHelper(176, W, H, mRectangle_9x8)
+                { Character = "O", ResetTick = mTextPosTick, EndDegree = 360, VerticalOff = 70},
+                new TextRotationHelper(178, W, H, mRectangle_9x8)
+                { Character = "S", ResetTick = mTextPosTick, EndDegree = 360, VerticalOff = 70},
+                new TextRotationHelper(180, W, H, mRectangle_9x8)
+                { Character = "I", ResetTick = mTextPosTick, EndDegree = 360, VerticalOff = 70},
+                new TextRotationHelper(182, W, H, mRectangle_9x8)
+                { Character = "C", ResetTick = mTextPosTick, EndDegree = 360, VerticalOff = 70},
+                new TextRotationHelper(184, W, H, mRectangle_9x8)
+                { Character = "I", ResetTick = mTextPosTick, EndDegree = 360, VerticalOff = 70},
+                new TextRotationHelper(186, W, H, mRectangle_9x8)
+                { Character = "O", ResetTick = mTextPosTick, EndDegree = 360, VerticalOff = 70},
+                new TextRotationHelper(188, W, H, mRectangle_9x8)
+                { Character = "N", ResetTick = mTextPosTick, EndDegree = 360, VerticalOff = 70},
+                new TextRotationHelper(190, W, H, mRectangle_9x8)
+                { Character = "!", ResetTick = mTextPosTick, EndDegree = 360, VerticalOff = 70}
             };
             // Volume glyphs start at 22 degrees and wrap back to 20 once they pass 160. The array
             // length must match mTextVolTick_SIZE, because the loops index by that constant.
             mTextRVolume = new TextRotationHelper[] {
-                new TextRotationHelper(22, W, H, mRectagle_9x8)
-                { Character = "¡", ResetTick = mTextVolTick, EndDeegre = 160, VerticalOff = 80},
-                new TextRotationHelper(24, W, H, mRectagle_9x8)
-                { Character = "V", ResetTick = mTextVolTick, EndDeegre = 160, VerticalOff = 80},
-                new TextRotationHelper(26, W, H, mRectagle_9x8)
-                { Character = "O", ResetTick = mTextVolTick, EndDeegre = 160, VerticalOff = 80},
-                new TextRotationHelper(28, W, H, mRectagle_9x8)
-                { Character = "L", ResetTick = mTextVolTick, EndDeegre = 160, VerticalOff = 80},
-                new TextRotationHelper(30, W, H, mRectagle_9x8)
-                { Character = "U", ResetTick = mTextVolTick, EndDeegre = 160, VerticalOff = 80},
-                new TextRotationHelper(32, W, H, mRectagle_9x8)
-                { Character = "M", ResetTick = mTextVolTick, EndDeegre = 160, VerticalOff = 80},
-                new TextRotationHelper(34, W, H, mRectagle_9x8)
-                { Character = "E", ResetTick = mTextVolTick, EndDeegre = 160, VerticalOff = 80},
-                new TextRotationHelper(36, W, H, mRectagle_9x8)
-                { Character = "N", ResetTick = mTextVolTick, EndDeegre = 160, VerticalOff = 80},
-                new TextRotationHelper(38, W, H, mRectagle_9x8)
-                { Character = "!", ResetTick = mTextVolTick, EndDeegre = 160, VerticalOff = 80}
+                new TextRotationHelper(22, W, H, mRectangle_9x8)
+                { Character = "¡", ResetTick = mTextVolTick, EndDegree = 160, VerticalOff = 80},
+                new TextRotationHelper(24, W, H, mRectangle_9x8)
+                { Character = "V", ResetTick = mTextVolTick, EndDegree = 160, VerticalOff = 80},
+                new TextRotationHelper(26, W, H, mRectangle_9x8)
+                { Character = "O", ResetTick = mTextVolTick, EndDegree = 160, VerticalOff = 80},
+                new TextRotationHelper(28, W, H, mRectangle_9x8)
+                { Character = "L", ResetTick = mTextVolTick, EndDegree = 160, VerticalOff = 80},
+                new TextRotationHelper(30, W, H, mRectangle_9x8)
+                { Character = "U", ResetTick = mTextVolTick, EndDegree = 160, VerticalOff = 80},
+                new TextRotationHelper(32, W, H, mRectangle_9x8)
+                { Character = "M", ResetTick = mTextVolTick, EndDegree = 160, VerticalOff = 80},
+                new TextRotationHelper(34, W, H, mRectangle_9x8)
+                { Character = "E", ResetTick = mTextVolTick, EndDegree = 160, VerticalOff = 80},
+                new TextRotationHelper(36, W, H, mRectangle_9x8)
+                { Character = "N", ResetTick = mTextVolTick, EndDegree = 160, VerticalOff = 80},
+                new TextRotationHelper(38, W, H, mRectangle_9x8)
+                { Character = "!", ResetTick = mTextVolTick, EndDegree = 160, VerticalOff = 80}
             };
 
             // A podcast may be assigned before layout. This rebuilds the title path once the
             // rectangle exists.
             if (mPodcast != null)
             {
-                mPodcasText = string.Format("{0} {1}",Podcast.Title,Podcast.Description);
+                mPodcastText = string.Format("{0} {1}",Podcast.Title,Podcast.Description);
                 mPath_Podcast_TEXT = new Path();
-                mPath_Podcast_TEXT.AddArc(mRectagle_9x8, 0.0f, 360.0f);
+                mPath_Podcast_TEXT.AddArc(mRectangle_9x8, 0.0f, 360.0f);
             }
         }
 
@@ -321,7 +321,7 @@ namespace RallaVex.Views
                     // Position maps linearly onto the 120-degree arc. With Width 1000, position
                     // 500 gives 60 degrees.
                     mTick_Volume = value * 100 / this.Width * 120 / 100;
-                    mPath_Volume_SeekBar.AddArc(mRectagle_9x8, -210.0f, -mTick_Volume);
+                    mPath_Volume_SeekBar.AddArc(mRectangle_9x8, -210.0f, -mTick_Volume);
                 }
             }
         }
@@ -330,12 +330,12 @@ namespace RallaVex.Views
             set
             {
                 this.mPodcast = value;
-                mPodcasText=null;
+                mPodcastText=null;
                 if (value != null) { 
-                    mPodcasText = string.Format("{0} {1}", Podcast.Title, Podcast.Description);
+                    mPodcastText = string.Format("{0} {1}", Podcast.Title, Podcast.Description);
                     // Resetting reuses the path. Any rotation that UpdateFrame had applied is
                     // discarded, so the title text starts again at 0 degrees.
-                    mPath_Podcast_TEXT.Reset(); mPath_Podcast_TEXT.AddArc(mRectagle_9x8, 0.0f, 360.0f);
+                    mPath_Podcast_TEXT.Reset(); mPath_Podcast_TEXT.AddArc(mRectangle_9x8, 0.0f, 360.0f);
                 }
             }
         }
@@ -364,17 +364,17 @@ namespace RallaVex.Views
 
         private float DurationPosition {
             get{
-                return mDureationPosition;
+                return mDurationPosition;
             }
             set{
-                if (!value.Equals(mDureationPosition))
+                if (!value.Equals(mDurationPosition))
                 {
-                    mDureationPosition = value;
+                    mDurationPosition = value;
                     // Position maps onto the 180-degree arc. With Width 1000, position 250 gives
                     // 45 degrees.
                     mTick_DurationPosition = value * 100 / this.Width * 180 / 100;
                     mPath_DurationPosition = new Path();
-                    mPath_DurationPosition.AddArc(mRectagle_7x7, 180.0f, mTick_DurationPosition);
+                    mPath_DurationPosition.AddArc(mRectangle_7x7, 180.0f, mTick_DurationPosition);
                 }
             }
         }
@@ -391,8 +391,8 @@ namespace RallaVex.Views
                 // A touch in the lower half picks the volume arc and a touch in the upper half
                 // picks the position arc, matching where each arc is drawn.
                 action_touch = e.GetY() > this.Height / 2 ? CHANGED_VOLUME : CHANGED_DURATION;
-                temporal_c = action_touch == CHANGED_VOLUME ? VolumePosition : DurationPosition;
-                start_t = e.GetX();
+                start_position = action_touch == CHANGED_VOLUME ? VolumePosition : DurationPosition;
+                start_x = e.GetX();
             }
             else if (e.Action == MotionEventActions.Up)
             {
@@ -402,37 +402,37 @@ namespace RallaVex.Views
                 {OnVolumeChanged?.Invoke(this,new VolumeEventArgs(BarChangeType.Volumen, Volume, (int)DurationPercentage()));}
                 else if (action_touch == CHANGED_DURATION)
                 {OnVolumeChanged?.Invoke(this, new VolumeEventArgs(BarChangeType.Duration, Volume, (int)DurationPercentage()));}
-                action_touch = CHANGED_NONE; start_t = 0.0f;
+                action_touch = CHANGED_NONE; start_x = 0.0f;
             }
             else if (e.Action == MotionEventActions.Cancel)
             {
                 // A gesture that a parent took ends without a change, and the bars follow the
                 // player again.
-                action_touch = CHANGED_NONE; start_t = 0.0f;
+                action_touch = CHANGED_NONE; start_x = 0.0f;
             }
             else if (e.Action == MotionEventActions.Move)
             {
                 float factor = 0.0f;
-                if (e.GetX() < start_t)
-                {factor = start_t - e.GetX();}
-                else if (e.GetX() > start_t)
-                {factor = e.GetX() - start_t;}
+                if (e.GetX() < start_x)
+                {factor = start_x - e.GetX();}
+                else if (e.GetX() > start_x)
+                {factor = e.GetX() - start_x;}
                 // Movements under one pixel are ignored, which also skips the Move where X equals
-                // start_t.
+                // start_x.
                 if (factor < 1)
                 {return true;}
                 // This is true whenever the touch X differs from the bar's starting position. The
                 // drag only moves the bar in that case.
-                bool checkchange = (start_t > temporal_c || start_t < temporal_c);
+                bool checkchange = (start_x > start_position || start_x < start_position);
                 if (action_touch == CHANGED_VOLUME)
                 {
-                    if (checkchange && start_t> e.GetX())
+                    if (checkchange && start_x> e.GetX())
                     {
-                        VolumePosition = temporal_c - factor;
+                        VolumePosition = start_position - factor;
                     }
-                    else if (checkchange && start_t < e.GetX())
+                    else if (checkchange && start_x < e.GetX())
                     {
-                        VolumePosition = temporal_c + factor;
+                        VolumePosition = start_position + factor;
                     }
                     // Clamps to 0..Width. Without the clamp, Volume could leave the 0..1 range and
                     // the arc could sweep past the track.
@@ -440,13 +440,13 @@ namespace RallaVex.Views
                 }
                 else if (action_touch == CHANGED_DURATION)
                 {
-                    if (checkchange && start_t > e.GetX())
+                    if (checkchange && start_x > e.GetX())
                     {
-                        DurationPosition = temporal_c - factor;
+                        DurationPosition = start_position - factor;
                     }
-                    else if (checkchange && start_t < e.GetX())
+                    else if (checkchange && start_x < e.GetX())
                     {
-                        DurationPosition = temporal_c + factor;
+                        DurationPosition = start_position + factor;
                     }
                     DurationPosition = DurationPosition < 0.0f ? 0.0f : DurationPosition > this.Width ? this.Width : DurationPosition;
                 }
@@ -533,8 +533,8 @@ namespace RallaVex.Views
             mPaint.SetStyle(Android.Graphics.Paint.Style.Stroke);
             mPaint.StrokeWidth = 100.0f;
             mPaint.Color = color_volume;
-            can.DrawPath(mPath_n210xn210, mPaintglow);
-            can.DrawPath(mPath_n210xn210, mPaint);
+            can.DrawPath(mPath_Volume_Track, mPaintglow);
+            can.DrawPath(mPath_Volume_Track, mPaint);
             mPaintglow.StrokeCap = Android.Graphics.Paint.Cap.Square;
             mPaintglow.StrokeWidth = 100.0f;
             mPaintglow.Color = color_volume_current_glow;
@@ -545,8 +545,8 @@ namespace RallaVex.Views
             mPaintglow.StrokeWidth = 130.0f;
             mPaintglow.Color = color_duration_glow;
             mPaint.Color = color_duration;
-            can.DrawPath(mPath_p180xp180, mPaintglow);
-            can.DrawPath(mPath_p180xp180, mPaint);
+            can.DrawPath(mPath_Duration_Track, mPaintglow);
+            can.DrawPath(mPath_Duration_Track, mPaint);
             mPaintglow.StrokeCap = Android.Graphics.Paint.Cap.Square;
             mPaintglow.StrokeWidth = 130.0f;
             mPaintglow.Color = color_duration_current_glow;
@@ -587,7 +587,7 @@ namespace RallaVex.Views
         }
         private void DrawPodcastText(ref Android.Graphics.Canvas can)
         {
-            if (mPodcasText == null)
+            if (mPodcastText == null)
             { return; }
             mPaint.AntiAlias = true;
             mPaint.StrokeCap = Android.Graphics.Paint.Cap.Round;
@@ -596,7 +596,7 @@ namespace RallaVex.Views
             mPaint.SetTypeface(mFont);
             mPaint.Color = color_volume;
             // The vertical offset of 100 pushes the title inward from the rotating circular path.
-            can.DrawTextOnPath(mPodcasText, mPath_Podcast_TEXT, 0, 100, mPaint);
+            can.DrawTextOnPath(mPodcastText, mPath_Podcast_TEXT, 0, 100, mPaint);
         }
     }
 }
